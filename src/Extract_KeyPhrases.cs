@@ -1,8 +1,4 @@
-using edu.stanford.nlp.dcoref;
 using edu.stanford.nlp.ling;
-using edu.stanford.nlp.pipeline;
-using edu.stanford.nlp.sentiment;
-using edu.stanford.nlp.simple;
 using edu.stanford.nlp.trees;
 using edu.stanford.nlp.util;
 using java.util;
@@ -14,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Accord.Statistics;
-using Accord.Math;
 
 namespace Taxonomy_Classificaion
 {

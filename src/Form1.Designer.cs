@@ -32,6 +32,11 @@ namespace Taxonomy_Classificaion
             this.mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.eXTRACTALLFEATURESToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sVMTRAININGToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eXTRACTKEYFEATURESToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eXTRACTFEATURESToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eXTRACTFUNCTIONSToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
@@ -57,7 +62,12 @@ namespace Taxonomy_Classificaion
             // 
             this.mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.eXTRACTALLFEATURESToolStripMenuItem,
-            this.sVMTRAININGToolStripMenuItem});
+            this.sVMTRAININGToolStripMenuItem,
+            this.eXTRACTKEYFEATURESToolStripMenuItem,
+            this.eXTRACTFEATURESToolStripMenuItem,
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem,
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem,
+            this.eXTRACTFUNCTIONSToolStripMenuItem});
             this.mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem.Name = "mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem";
             this.mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem.Size = new System.Drawing.Size(262, 20);
             this.mACHINELEARNINGFEATUREEXTRACTIONToolStripMenuItem.Text = "MACHINE-LEARNING-FEATURE-EXTRACTION";
@@ -75,6 +85,41 @@ namespace Taxonomy_Classificaion
             this.sVMTRAININGToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
             this.sVMTRAININGToolStripMenuItem.Text = "SVM TRAINING AND CLASSIFICATION";
             this.sVMTRAININGToolStripMenuItem.Click += new System.EventHandler(this.sVMTRAININGToolStripMenuItem_Click);
+            // 
+            // eXTRACTKEYFEATURESToolStripMenuItem
+            // 
+            this.eXTRACTKEYFEATURESToolStripMenuItem.Name = "eXTRACTKEYFEATURESToolStripMenuItem";
+            this.eXTRACTKEYFEATURESToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.eXTRACTKEYFEATURESToolStripMenuItem.Text = "EXTRACT KEY FEATURES";
+            this.eXTRACTKEYFEATURESToolStripMenuItem.Click += new System.EventHandler(this.eXTRACTKEYFEATURESToolStripMenuItem_Click);
+            // 
+            // eXTRACTFEATURESToolStripMenuItem
+            // 
+            this.eXTRACTFEATURESToolStripMenuItem.Name = "eXTRACTFEATURESToolStripMenuItem";
+            this.eXTRACTFEATURESToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.eXTRACTFEATURESToolStripMenuItem.Text = "EXTRACT FEATURES";
+            this.eXTRACTFEATURESToolStripMenuItem.Click += new System.EventHandler(this.eXTRACTFEATURESToolStripMenuItem_Click);
+            // 
+            // aPPLYONEVsALLCLASSIFIERToolStripMenuItem
+            // 
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem.Name = "aPPLYONEVsALLCLASSIFIERToolStripMenuItem";
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem.Text = "APPLY ONE Vs ALL CLASSIFIER";
+            this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem.Click += new System.EventHandler(this.aPPLYONEVsALLCLASSIFIERToolStripMenuItem_Click);
+            // 
+            // iTERATIVEFEATUREEXTRACTIONToolStripMenuItem
+            // 
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem.Name = "iTERATIVEFEATUREEXTRACTIONToolStripMenuItem";
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem.Text = "ITERATIVE FEATURE EXTRACTION";
+            this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem.Click += new System.EventHandler(this.iTERATIVEFEATUREEXTRACTIONToolStripMenuItem_Click);
+            // 
+            // eXTRACTFUNCTIONSToolStripMenuItem
+            // 
+            this.eXTRACTFUNCTIONSToolStripMenuItem.Name = "eXTRACTFUNCTIONSToolStripMenuItem";
+            this.eXTRACTFUNCTIONSToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.eXTRACTFUNCTIONSToolStripMenuItem.Text = "EXTRACT FUNCTIONS";
+            this.eXTRACTFUNCTIONSToolStripMenuItem.Click += new System.EventHandler(this.eXTRACTFUNCTIONSToolStripMenuItem_Click);
             // 
             // label1
             // 
@@ -152,6 +197,11 @@ namespace Taxonomy_Classificaion
         private System.Windows.Forms.ToolStripMenuItem eXTRACTALLFEATURESToolStripMenuItem;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem sVMTRAININGToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem eXTRACTKEYFEATURESToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem eXTRACTFEATURESToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aPPLYONEVsALLCLASSIFIERToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem iTERATIVEFEATUREEXTRACTIONToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem eXTRACTFUNCTIONSToolStripMenuItem;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.ToolStripMenuItem hOWTOWORKToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cLICKHERETOKNOWToolStripMenuItem;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Configuration;
 
 
 
@@ -8,6 +9,10 @@ namespace Taxonomy_Classificaion
 {
     public partial class Form1 : Form
     {
+        // The project folder that every resource, index and output path below starts from
+        // (appSettings "Project_Folder" in App.config, relative to the working directory).
+        static readonly string Project_Folder = ConfigurationManager.AppSettings["Project_Folder"];
+
         public Form1()
         {
             InitializeComponent();
@@ -16,18 +21,17 @@ namespace Taxonomy_Classificaion
 
         private void eXTRACTKEYFEATURESToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // All resources, indexes and outputs live at fixed absolute paths under
-            // C:\TAXONOMY_CLASSIFIER_PROJECT. That folder layout must exist on the machine running
-            // the tool.
-            string stop_list_1 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS1.txt";
-            string stop_list_2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS2.txt";
-            string verb_list = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERB.txt";
-            string python_glossary = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Glossary.txt";
-            string version_control_kt = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERSION_CONTROL_KT.txt";
-            string python_directives = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Directives.txt";
+            // All resources, indexes and outputs live at fixed paths under the Project_Folder
+            // setting. That folder layout must exist on the machine running the tool.
+            string stop_list_1 = Project_Folder + "/Resources/STOPWORDS1.txt";
+            string stop_list_2 = Project_Folder + "/Resources/STOPWORDS2.txt";
+            string verb_list = Project_Folder + "/Resources/VERB.txt";
+            string python_glossary = Project_Folder + "/Resources/Python_Glossary.txt";
+            string version_control_kt = Project_Folder + "/Resources/VERSION_CONTROL_KT.txt";
+            string python_directives = Project_Folder + "/Resources/Python_Directives.txt";
 
 
-            string corpus_index = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Python_Final_Indexes\\";
+            string corpus_index = Project_Folder + "/Python_Final_Indexes/";
             // Same values as in the feature extraction handlers, so this view runs with the
             // settings used for the features.
             int minimum_keysentences = 30;
@@ -54,22 +58,22 @@ namespace Taxonomy_Classificaion
         {
             //delete files
 
-            if (File.Exists("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\Text1.txt"))
+            if (File.Exists(Project_Folder + "/Experiment/Text1.txt"))
             {
                 // The three outputs are removed before the length check and before extraction. A
                 // rejected input or a failed run therefore leaves none of the previous text's
                 // files behind for the SVM step to pick up.
-                File.Delete("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\Text1.txt");
+                File.Delete(Project_Folder + "/Experiment/Text1.txt");
             }
 
-            if (File.Exists("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\Text1_Features.txt"))
+            if (File.Exists(Project_Folder + "/Experiment/Text1_Features.txt"))
             {
-                File.Delete("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\Text1_Features.txt");
+                File.Delete(Project_Folder + "/Experiment/Text1_Features.txt");
             }
 
-            if (File.Exists("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\ML_TEST_Text1.txt"))
+            if (File.Exists(Project_Folder + "/Experiment/ML_TEST_Text1.txt"))
             {
-                File.Delete("C:\\\\TAXONOMY_CLASSIFIER_PROJECT\\\\Experiment\\\\ML_TEST_Text1.txt");
+                File.Delete(Project_Folder + "/Experiment/ML_TEST_Text1.txt");
             }
 
 
@@ -80,25 +84,25 @@ namespace Taxonomy_Classificaion
                 //********INPUTS***************************
                 string mtext = textBox1.Text.Trim();
                 Basic_Functions BF = new Basic_Functions();
-                BF.Write_formaed_text_to_File("C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1.txt", mtext);
+                BF.Write_formaed_text_to_File(Project_Folder + "/Experiment/Text1.txt", mtext);
 
                 // Must name the file that Write_formaed_text_to_File has just written.
-                string InputTextFile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1.txt";
-                string MLfile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1_Features.txt";
+                string InputTextFile = Project_Folder + "/Experiment/Text1.txt";
+                string MLfile = Project_Folder + "/Experiment/Text1_Features.txt";
 
 
                 //*********** STATIC LOCATION ********************
 
-                string stop_list_1 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS1.txt";
-                string stop_list_2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS2.txt";
-                string verb_list = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERB.txt";
-                string python_glossary = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Glossary.txt";
-                string version_control_kt = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERSION_CONTROL_KT.txt";
-                string python_directives = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Directives.txt";
+                string stop_list_1 = Project_Folder + "/Resources/STOPWORDS1.txt";
+                string stop_list_2 = Project_Folder + "/Resources/STOPWORDS2.txt";
+                string verb_list = Project_Folder + "/Resources/VERB.txt";
+                string python_glossary = Project_Folder + "/Resources/Python_Glossary.txt";
+                string version_control_kt = Project_Folder + "/Resources/VERSION_CONTROL_KT.txt";
+                string python_directives = Project_Folder + "/Resources/Python_Directives.txt";
 
 
                 // Same index folder as the keyphrase handler, passed under a different name.
-                string CORPUS_FILE = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Python_Final_Indexes\\";
+                string CORPUS_FILE = Project_Folder + "/Python_Final_Indexes/";
                 int minimum_keysentences = 30;
                 int minimum_keyphrases = 513;
 
@@ -118,7 +122,7 @@ namespace Taxonomy_Classificaion
                 // Pipeline order is fixed: Text1.txt feeds feature extraction, Text1_Features.txt
                 // feeds conversion, and ML_TEST_Text1.txt feeds classification.
                 string infile = MLfile;
-                string outfile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\ML_TEST_Text1.txt";
+                string outfile = Project_Folder + "/Experiment/ML_TEST_Text1.txt";
                 //convert txt to ML datset
                 classifier.Convert_data_for_classification(infile, outfile);
 
@@ -145,51 +149,51 @@ namespace Taxonomy_Classificaion
             //CONVERT CLASS{n}.TXT to ML FORMAT CLASS{n}.txt
 
             One_Vs_All_Classifier classifier = new One_Vs_All_Classifier();
-            string infile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_1.txt";
-            string outfile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_1.txt";
+            string infile = Project_Folder + "/Training_Set/Basic_Data/class_1.txt";
+            string outfile = Project_Folder + "/Training_Set/Converted_Basic_Data/class_1.txt";
             classifier.Convert_data_for_classification(infile, outfile);
 
-            string infile2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_2.txt";
-            string outfile2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_2.txt";
+            string infile2 = Project_Folder + "/Training_Set/Basic_Data/class_2.txt";
+            string outfile2 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_2.txt";
             classifier.Convert_data_for_classification(infile2, outfile2);
 
-            string infile3 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_3.txt";
-            string outfile3 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_3.txt";
+            string infile3 = Project_Folder + "/Training_Set/Basic_Data/class_3.txt";
+            string outfile3 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_3.txt";
             classifier.Convert_data_for_classification(infile3, outfile3);
 
-            string infile4 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_4.txt";
-            string outfile4 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_4.txt";
+            string infile4 = Project_Folder + "/Training_Set/Basic_Data/class_4.txt";
+            string outfile4 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_4.txt";
             classifier.Convert_data_for_classification(infile4, outfile4);
 
 
-            string infile5 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_5.txt";
-            string outfile5 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_5.txt";
+            string infile5 = Project_Folder + "/Training_Set/Basic_Data/class_5.txt";
+            string outfile5 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_5.txt";
             classifier.Convert_data_for_classification(infile5, outfile5);
 
-            string infile6 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_6.txt";
-            string outfile6 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_6.txt";
+            string infile6 = Project_Folder + "/Training_Set/Basic_Data/class_6.txt";
+            string outfile6 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_6.txt";
             classifier.Convert_data_for_classification(infile6, outfile6);
 
 
-            string infile7 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_7.txt";
-            string outfile7 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_7.txt";
+            string infile7 = Project_Folder + "/Training_Set/Basic_Data/class_7.txt";
+            string outfile7 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_7.txt";
             classifier.Convert_data_for_classification(infile7, outfile7);
 
-            string infile8 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_8.txt";
-            string outfile8 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_8.txt";
+            string infile8 = Project_Folder + "/Training_Set/Basic_Data/class_8.txt";
+            string outfile8 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_8.txt";
             classifier.Convert_data_for_classification(infile8, outfile8);
 
 
-            string infile9 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_9.txt";
-            string outfile9 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_9.txt";
+            string infile9 = Project_Folder + "/Training_Set/Basic_Data/class_9.txt";
+            string outfile9 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_9.txt";
             classifier.Convert_data_for_classification(infile9, outfile9);
 
-            string infile10 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_10.txt";
-            string outfile10 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_10.txt";
+            string infile10 = Project_Folder + "/Training_Set/Basic_Data/class_10.txt";
+            string outfile10 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_10.txt";
             classifier.Convert_data_for_classification(infile10, outfile10);
 
-            string infile11 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Basic_Data\\class_11.txt";
-            string outfile11 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_11.txt";
+            string infile11 = Project_Folder + "/Training_Set/Basic_Data/class_11.txt";
+            string outfile11 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_11.txt";
             classifier.Convert_data_for_classification(infile11, outfile11);
 
         }
@@ -199,24 +203,24 @@ namespace Taxonomy_Classificaion
         {
             // These are the SET files written by Prepare_training_set in the iterative feature
             // extraction handler, so that handler must have run before training.
-            string training_set_one = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_1.txt";
-            string training_set_two = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_2.txt";
-            string training_set_three = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_3.txt";
-            string training_set_four = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_4.txt";
-            string training_set_five = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_5.txt";
-            string training_set_six = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_6.txt";
-            string training_set_seven = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_7.txt";
-            string training_set_eight = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_8.txt";
-            string training_set_nine = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_9.txt";
-            string training_set_ten = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_10.txt";
-            string training_set_eleven = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_11.txt";
+            string training_set_one = Project_Folder + "/Training_Set/Training_dataset/SET_1.txt";
+            string training_set_two = Project_Folder + "/Training_Set/Training_dataset/SET_2.txt";
+            string training_set_three = Project_Folder + "/Training_Set/Training_dataset/SET_3.txt";
+            string training_set_four = Project_Folder + "/Training_Set/Training_dataset/SET_4.txt";
+            string training_set_five = Project_Folder + "/Training_Set/Training_dataset/SET_5.txt";
+            string training_set_six = Project_Folder + "/Training_Set/Training_dataset/SET_6.txt";
+            string training_set_seven = Project_Folder + "/Training_Set/Training_dataset/SET_7.txt";
+            string training_set_eight = Project_Folder + "/Training_Set/Training_dataset/SET_8.txt";
+            string training_set_nine = Project_Folder + "/Training_Set/Training_dataset/SET_9.txt";
+            string training_set_ten = Project_Folder + "/Training_Set/Training_dataset/SET_10.txt";
+            string training_set_eleven = Project_Folder + "/Training_Set/Training_dataset/SET_11.txt";
 
 
 
             // Written by the EXTRACT ALL FEATURES step. That step deletes it first, so if
             // extraction has not run or has failed, this path names no file rather than the
             // features of an earlier text.
-            string input_file = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\ML_TEST_Text1.txt";
+            string input_file = Project_Folder + "/Experiment/ML_TEST_Text1.txt";
 
             One_Vs_All_Classifier classifier = new One_Vs_All_Classifier();
             // Training sets go in ascending order, SET_1 to SET_11, matching the numbering
@@ -257,23 +261,23 @@ namespace Taxonomy_Classificaion
                 //********INPUTS***************************
                 string mtext = textBox1.Text.Trim();
                 Basic_Functions BF = new Basic_Functions();
-                BF.Write_formaed_text_to_File("C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1.txt", mtext);
+                BF.Write_formaed_text_to_File(Project_Folder + "/Experiment/Text1.txt", mtext);
 
-                string InputTextFile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1.txt";
-                string MLfile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\Text1_Features.txt";
+                string InputTextFile = Project_Folder + "/Experiment/Text1.txt";
+                string MLfile = Project_Folder + "/Experiment/Text1_Features.txt";
 
 
                 //*********** STATIC LOCATION ********************
 
-                string stop_list_1 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS1.txt";
-                string stop_list_2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\STOPWORDS2.txt";
-                string verb_list = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERB.txt";
-                string python_glossary = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Glossary.txt";
-                string version_control_kt = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\VERSION_CONTROL_KT.txt";
-                string python_directives = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\Python_Directives.txt";
+                string stop_list_1 = Project_Folder + "/Resources/STOPWORDS1.txt";
+                string stop_list_2 = Project_Folder + "/Resources/STOPWORDS2.txt";
+                string verb_list = Project_Folder + "/Resources/VERB.txt";
+                string python_glossary = Project_Folder + "/Resources/Python_Glossary.txt";
+                string version_control_kt = Project_Folder + "/Resources/VERSION_CONTROL_KT.txt";
+                string python_directives = Project_Folder + "/Resources/Python_Directives.txt";
 
 
-                string CORPUS_FILE = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Python_Final_Indexes\\";
+                string CORPUS_FILE = Project_Folder + "/Python_Final_Indexes/";
                 int minimum_keysentences = 30;
                 int minimum_keyphrases = 513;
 
@@ -291,7 +295,7 @@ namespace Taxonomy_Classificaion
                 One_Vs_All_Classifier classifier = new One_Vs_All_Classifier();
 
                 string infile = MLfile;
-                string outfile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Experiment\\ML_TEST_Text1.txt";
+                string outfile = Project_Folder + "/Experiment/ML_TEST_Text1.txt";
                 //convert txt to ML datset
                 classifier.Convert_data_for_classification(infile, outfile);
 
@@ -316,21 +320,21 @@ namespace Taxonomy_Classificaion
             One_Vs_All_Classifier classifier = new One_Vs_All_Classifier();
 
             //PREPROCESS DATA
-            string infile = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_1.txt";
+            string infile = Project_Folder + "/Training_Set/Converted_Basic_Data/class_1.txt";
             // Variable suffixes run one behind the class numbers: infile holds class_1, infile1
             // holds class_2, and so on up to infile10 holding class_11.
-            string infile1 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_2.txt";
-            string infile2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_3.txt";
-            string infile3 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_4.txt";
-            string infile4 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_5.txt";
-            string infile5 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_6.txt";
-            string infile6 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_7.txt";
-            string infile7 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_8.txt";
-            string infile8 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_9.txt";
-            string infile9 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_10.txt";
-            string infile10 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Basic_Data\\class_11.txt";
+            string infile1 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_2.txt";
+            string infile2 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_3.txt";
+            string infile3 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_4.txt";
+            string infile4 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_5.txt";
+            string infile5 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_6.txt";
+            string infile6 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_7.txt";
+            string infile7 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_8.txt";
+            string infile8 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_9.txt";
+            string infile9 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_10.txt";
+            string infile10 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_11.txt";
 
-            string output_folder = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data";
+            string output_folder = Project_Folder + "/Training_Set/Converted_Data";
 
             //clean training set
             classifier.Clean_training_set(infile, infile1, infile2, infile3, infile4, infile5, infile6, infile7, infile8, infile9, infile10, output_folder);
@@ -338,52 +342,52 @@ namespace Taxonomy_Classificaion
 
 
             // These files are expected in output_folder, the folder handed to Clean_training_set
-            // above. Each class has a plain file and a B file.
-            string training_class_1 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_1.txt";
-            string training_class_1B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_1B.txt";
+            // above. Each class has an A file (rows labelled +1) and a B file (rows labelled -1).
+            string training_class_1 = Project_Folder + "/Training_Set/Converted_Data/file_1A.txt";
+            string training_class_1B = Project_Folder + "/Training_Set/Converted_Data/file_1B.txt";
 
-            string training_class_2 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_2.txt";
-            string training_class_2B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_2B.txt";
+            string training_class_2 = Project_Folder + "/Training_Set/Converted_Data/file_2A.txt";
+            string training_class_2B = Project_Folder + "/Training_Set/Converted_Data/file_2B.txt";
 
-            string training_class_3 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_3.txt";
-            string training_class_3B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_3B.txt";
+            string training_class_3 = Project_Folder + "/Training_Set/Converted_Data/file_3A.txt";
+            string training_class_3B = Project_Folder + "/Training_Set/Converted_Data/file_3B.txt";
 
-            string training_class_4 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_4.txt";
-            string training_class_4B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_4B.txt";
+            string training_class_4 = Project_Folder + "/Training_Set/Converted_Data/file_4A.txt";
+            string training_class_4B = Project_Folder + "/Training_Set/Converted_Data/file_4B.txt";
 
-            string training_class_5 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_5.txt";
-            string training_class_5B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_5B.txt";
+            string training_class_5 = Project_Folder + "/Training_Set/Converted_Data/file_5A.txt";
+            string training_class_5B = Project_Folder + "/Training_Set/Converted_Data/file_5B.txt";
 
-            string training_class_6 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_6.txt";
-            string training_class_6B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_6B.txt";
+            string training_class_6 = Project_Folder + "/Training_Set/Converted_Data/file_6A.txt";
+            string training_class_6B = Project_Folder + "/Training_Set/Converted_Data/file_6B.txt";
 
-            string training_class_7 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_7.txt";
-            string training_class_7B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_7B.txt";
+            string training_class_7 = Project_Folder + "/Training_Set/Converted_Data/file_7A.txt";
+            string training_class_7B = Project_Folder + "/Training_Set/Converted_Data/file_7B.txt";
 
-            string training_class_8 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_8.txt";
-            string training_class_8B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_8B.txt";
+            string training_class_8 = Project_Folder + "/Training_Set/Converted_Data/file_8A.txt";
+            string training_class_8B = Project_Folder + "/Training_Set/Converted_Data/file_8B.txt";
 
-            string training_class_9 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_9.txt";
-            string training_class_9B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_9B.txt";
+            string training_class_9 = Project_Folder + "/Training_Set/Converted_Data/file_9A.txt";
+            string training_class_9B = Project_Folder + "/Training_Set/Converted_Data/file_9B.txt";
 
-            string training_class_10 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_10.txt";
-            string training_class_10B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_10B.txt";
+            string training_class_10 = Project_Folder + "/Training_Set/Converted_Data/file_10A.txt";
+            string training_class_10B = Project_Folder + "/Training_Set/Converted_Data/file_10B.txt";
 
-            string training_class_11 = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_11.txt";
-            string training_class_11B = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Converted_Data\\class_11B.txt";
+            string training_class_11 = Project_Folder + "/Training_Set/Converted_Data/file_11A.txt";
+            string training_class_11B = Project_Folder + "/Training_Set/Converted_Data/file_11B.txt";
 
 
-            string training_set_one = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_1.txt";
-            string training_set_two = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_2.txt";
-            string training_set_three = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_3.txt";
-            string training_set_four = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_4.txt";
-            string training_set_five = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_5.txt";
-            string training_set_six = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_6.txt";
-            string training_set_seven = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_7.txt";
-            string training_set_eight = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_8.txt";
-            string training_set_nine = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_9.txt";
-            string training_set_ten = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_10.txt";
-            string training_set_eleven = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Training_Set\\Training_dataset\\SET_11.txt";
+            string training_set_one = Project_Folder + "/Training_Set/Training_dataset/SET_1.txt";
+            string training_set_two = Project_Folder + "/Training_Set/Training_dataset/SET_2.txt";
+            string training_set_three = Project_Folder + "/Training_Set/Training_dataset/SET_3.txt";
+            string training_set_four = Project_Folder + "/Training_Set/Training_dataset/SET_4.txt";
+            string training_set_five = Project_Folder + "/Training_Set/Training_dataset/SET_5.txt";
+            string training_set_six = Project_Folder + "/Training_Set/Training_dataset/SET_6.txt";
+            string training_set_seven = Project_Folder + "/Training_Set/Training_dataset/SET_7.txt";
+            string training_set_eight = Project_Folder + "/Training_Set/Training_dataset/SET_8.txt";
+            string training_set_nine = Project_Folder + "/Training_Set/Training_dataset/SET_9.txt";
+            string training_set_ten = Project_Folder + "/Training_Set/Training_dataset/SET_10.txt";
+            string training_set_eleven = Project_Folder + "/Training_Set/Training_dataset/SET_11.txt";
 
 
 

@@ -10,10 +10,27 @@ using Lucene.Net.QueryParsers;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using Lucene.Net.Util;
+using Lucene.Net.Codecs;
+using Lucene.Net.Codecs.Lucene41;
+using Lucene.Net.Codecs.Lucene46;
 namespace Taxonomy_Classificaion
 { 
     class Indexer
     {
+        /// <summary>
+        /// Under Mono, the terms-index FST that Lucene.Net 4.8 writes for many term blocks comes out
+        /// unreadable (term lookups throw IndexOutOfRangeException). Term blocks this large keep a
+        /// corpus' terms in one block, so the FST stays trivial; the index format is unchanged.
+        /// </summary>
+        class One_Block_Codec : Lucene46Codec
+        {
+            readonly PostingsFormat postings = new Lucene41PostingsFormat(100000, 200000);
+
+            public override PostingsFormat GetPostingsFormatForField(string field)
+            {
+                return postings;
+            }
+        }
      
         public string Read_File_to_String(string SourceFile)
         {
@@ -40,12 +57,12 @@ namespace Taxonomy_Classificaion
         {
             // Builds a fresh Lucene index over every .txt file in SourceDir.
             Lucene.Net.Store.Directory directory = FSDirectory.  Open(new DirectoryInfo(Index_Dir));  
-            Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
+            Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
 
 
-            // Passing true for create wipes any existing index in Index_Dir, so each run rebuilds
+            // OpenMode.CREATE wipes any existing index in Index_Dir, so each run rebuilds
             // from scratch.
-            IndexWriter writer = new IndexWriter(directory, analyzer, true, IndexWriter.MaxFieldLength.UNLIMITED);  
+            IndexWriter writer = new IndexWriter(directory, new IndexWriterConfig(LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE, Codec = new One_Block_Codec() });
             DirectoryInfo dir = new DirectoryInfo(SourceDir);  
             FileInfo[] files = dir.GetFiles("*.txt");  
             String filenames = "";
@@ -55,20 +72,20 @@ namespace Taxonomy_Classificaion
                    filenames += ", " + file.Name;
                    string strFileName = file.Name;    
                    // An unreadable file yields an empty string and is still indexed with its name.
-                   string text = Read_File_to_String(SourceDir + "\\" +strFileName);
+                   string text = Read_File_to_String(SourceDir + "/" +strFileName);
                    Document doc = new Document();
 
                    string tempStr = text;
                    // Text is stored as well as analyzed so hits can return the full document
                    // content.
-                   doc.Add(new Field("text", tempStr, Field.Store.YES, Field.Index.ANALYZED));
-                   doc.Add(new Field("FileName", strFileName, Field.Store.YES, Field.Index.ANALYZED));
+                   doc.Add(new TextField("text", tempStr, Field.Store.YES));
+                   doc.Add(new TextField("FileName", strFileName, Field.Store.YES));
                    writer.AddDocument(doc);
             }
-            // Optimize merges segments before commit; Close releases the directory write lock.
-            writer.Optimize();
+            // ForceMerge(1) merges segments before commit; Dispose releases the directory write lock.
+            writer.ForceMerge(1);
             writer.Commit();
-            writer.Close();
+            writer.Dispose();
         }
     }
 }

@@ -4,14 +4,13 @@ using Lucene.Net.Store;
 using Lucene.Net.Search;
 using Lucene;
 using Lucene.Net.Analysis;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Documents;
 using Lucene.Net.Util;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Index;
 using Lucene.Net.Search.Payloads;
 using Lucene.Net.Search.Spans;
-using Lucene.Net.Util.Cache;
 
 
 
@@ -22,7 +21,7 @@ using Lucene.Net.Util.Cache;
 namespace Taxonomy_Classificaion
 {
     /// <summary>
-    /// Wraps Lucene 3.0 access to an index whose searchable body is stored in the field "text" and
+    /// Wraps Lucene.Net 4.8 access to an index whose searchable body is stored in the field "text" and
     /// whose display name is stored in "FileName". Each method opens its own directory and reader,
     /// so calls never share state.
     /// </summary>
@@ -36,10 +35,11 @@ namespace Taxonomy_Classificaion
         {
 
             Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(IndexDirectory));
-            Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
-            QueryParser queryParser = new QueryParser(Lucene.Net.Util.Version.LUCENE_30, "text", analyzer);
+            Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+            QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
             Query query = queryParser.Parse(Search_string);
-            IndexSearcher searcher = new IndexSearcher(directory, true);
+            IndexReader reader = DirectoryReader.Open(directory);
+            IndexSearcher searcher = new IndexSearcher(reader);
             TopDocs topDocs = searcher.Search(query, 10);
 
             // get the matching documents
@@ -50,8 +50,8 @@ namespace Taxonomy_Classificaion
                 int docId = scoreDoc.Doc;
                 Document doc = searcher.Doc(docId);
             }
-            searcher.Close();
-            directory.Close();
+            reader.Dispose();
+            directory.Dispose();
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Taxonomy_Classificaion
             try
             {
                 Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                IndexReader ir = Lucene.Net.Index.IndexReader.Open(directory, true);
+                IndexReader ir = Lucene.Net.Index.DirectoryReader.Open(directory);
 
                 // A raw Term bypasses the analyzer, so "Apple" finds nothing when the index holds
                 // "apple".
@@ -93,9 +93,9 @@ namespace Taxonomy_Classificaion
             {
                 Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
 
-                Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
-                QueryParser queryParser = new QueryParser(Lucene.Net.Util.Version.LUCENE_30, "text", analyzer);
-                IndexReader reader = IndexReader.Open(directory, true);
+                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
+                IndexReader reader = DirectoryReader.Open(directory);
 
                 // The collector keeps at most 100000 hits, so a larger match set is reported as
                 // exactly 100000.
@@ -112,11 +112,11 @@ namespace Taxonomy_Classificaion
                 searcher.Search(q, collector);
 
                 // get the matching documents
-                ScoreDoc[] docs = collector.TopDocs().ScoreDocs;
+                ScoreDoc[] docs = collector.GetTopDocs().ScoreDocs;
                 noOfMatchingdocs = docs.Length;
 
-                searcher.Close();
-                directory.Close();
+                reader.Dispose();
+                directory.Dispose();
             }
             catch (Exception e) //catches all the exception - an anti pattern to be avoided.
             {
@@ -171,10 +171,10 @@ namespace Taxonomy_Classificaion
             try
             {
                 Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
-                QueryParser queryParser = new QueryParser(Lucene.Net.Util.Version.LUCENE_30, "text", analyzer);
+                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
 
-                IndexReader reader = IndexReader.Open(directory, true);
+                IndexReader reader = DirectoryReader.Open(directory);
 
                 Query query = queryParser.Parse(queryExpression); // Start
 
@@ -193,8 +193,8 @@ namespace Taxonomy_Classificaion
                     match_list = match_list + "\r\n------------------------";
 
                 }
-                searcher.Close();
-                directory.Close();
+                reader.Dispose();
+                directory.Dispose();
 
             }
             catch (Exception exp)
@@ -215,10 +215,10 @@ namespace Taxonomy_Classificaion
             try
             {
                 Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.Version.LUCENE_30);
-                QueryParser queryParser = new QueryParser(Lucene.Net.Util.Version.LUCENE_30, "text", analyzer);
+                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
 
-                IndexReader reader = IndexReader.Open(directory, true);
+                IndexReader reader = DirectoryReader.Open(directory);
 
                 Query query = queryParser.Parse(queryExpression); // Start
 
@@ -237,8 +237,8 @@ namespace Taxonomy_Classificaion
                     match_list = match_list + "\r\nTEXT CONTENT = " + doc.Get("text");
                     match_list = match_list + "\r\n------------------------";
                 }
-                searcher.Close();
-                directory.Close();
+                reader.Dispose();
+                directory.Dispose();
             }
             catch (Exception exp)
             {

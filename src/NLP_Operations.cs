@@ -6,7 +6,6 @@ using LemmaSharp;
 using System.IO;
 using System.Text.RegularExpressions;
 using edu.stanford.nlp.process;
-using edu.stanford.nlp.maxent;
 using edu.stanford.nlp.tagger.maxent;
 
 namespace Taxonomy_Classificaion

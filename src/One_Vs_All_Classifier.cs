@@ -345,8 +345,8 @@ namespace Taxonomy_Classificaion
 
             file_list = my_functions.Read_File_to_List(file1);
 
-            string temp_file1A = target_folder + "\\file_1A.txt";
-            string temp_file1B = target_folder + "\\file_1B.txt";
+            string temp_file1A = target_folder + "/file_1A.txt";
+            string temp_file1B = target_folder + "/file_1B.txt";
 
             List<String> n1 = new List<string>();
             List<String> n2 = new List<string>();
@@ -382,8 +382,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file2);
 
-            string temp_file2A = target_folder + "\\file_2A.txt";
-            string temp_file2B = target_folder + "\\file_2B.txt";
+            string temp_file2A = target_folder + "/file_2A.txt";
+            string temp_file2B = target_folder + "/file_2B.txt";
 
             List<String> n3 = new List<string>();
             List<String> n4 = new List<string>();
@@ -415,8 +415,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file3);
 
-            string temp_file3A = target_folder + "\\file_3A.txt";
-            string temp_file3B = target_folder + "\\file_3B.txt";
+            string temp_file3A = target_folder + "/file_3A.txt";
+            string temp_file3B = target_folder + "/file_3B.txt";
 
             List<String> n5 = new List<string>();
             List<String> n6 = new List<string>();
@@ -452,8 +452,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file4);
 
-            string temp_file4A = target_folder + "\\file_4A.txt";
-            string temp_file4B = target_folder + "\\file_4B.txt";
+            string temp_file4A = target_folder + "/file_4A.txt";
+            string temp_file4B = target_folder + "/file_4B.txt";
 
             List<String> n7 = new List<string>();
             List<String> n8 = new List<string>();
@@ -521,8 +521,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file5);
 
-            string temp_file5A = target_folder + "\\file_5A.txt";
-            string temp_file5B = target_folder + "\\file_5B.txt";
+            string temp_file5A = target_folder + "/file_5A.txt";
+            string temp_file5B = target_folder + "/file_5B.txt";
 
             List<String> n9 = new List<string>();
             List<String> n10 = new List<string>();
@@ -589,8 +589,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file6);
 
-            string temp_file6A = target_folder + "\\file_6A.txt";
-            string temp_file6B = target_folder + "\\file_6B.txt";
+            string temp_file6A = target_folder + "/file_6A.txt";
+            string temp_file6B = target_folder + "/file_6B.txt";
 
             List<String> n11 = new List<string>();
             List<String> n12 = new List<string>();
@@ -663,8 +663,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file7);
 
-            string temp_file7A = target_folder + "\\file_7A.txt";
-            string temp_file7B = target_folder + "\\file_7B.txt";
+            string temp_file7A = target_folder + "/file_7A.txt";
+            string temp_file7B = target_folder + "/file_7B.txt";
 
             List<String> n13 = new List<string>();
             List<String> n14 = new List<string>();
@@ -730,8 +730,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file8);
 
-            string temp_file8A = target_folder + "\\file_8A.txt";
-            string temp_file8B = target_folder + "\\file_8B.txt";
+            string temp_file8A = target_folder + "/file_8A.txt";
+            string temp_file8B = target_folder + "/file_8B.txt";
 
             List<String> n15 = new List<string>();
             List<String> n16 = new List<string>();
@@ -798,8 +798,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file9);
 
-            string temp_file9A = target_folder + "\\file_9A.txt";
-            string temp_file9B = target_folder + "\\file_9B.txt";
+            string temp_file9A = target_folder + "/file_9A.txt";
+            string temp_file9B = target_folder + "/file_9B.txt";
 
             List<String> n17 = new List<string>();
             List<String> n18 = new List<string>();
@@ -835,8 +835,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file10);
 
-            string temp_file10A = target_folder + "\\file_10A.txt";
-            string temp_file10B = target_folder + "\\file_10B.txt";
+            string temp_file10A = target_folder + "/file_10A.txt";
+            string temp_file10B = target_folder + "/file_10B.txt";
 
             List<String> n19 = new List<string>();
             List<String> n20 = new List<string>();
@@ -869,8 +869,8 @@ namespace Taxonomy_Classificaion
             file_list.Clear();
             file_list = my_functions.Read_File_to_List(file11);
 
-            string temp_file11A = target_folder + "\\file_11A.txt";
-            string temp_file11B = target_folder + "\\file_11B.txt";
+            string temp_file11A = target_folder + "/file_11A.txt";
+            string temp_file11B = target_folder + "/file_11B.txt";
 
             List<String> n21 = new List<string>();
             List<String> n22 = new List<string>();
@@ -1253,15 +1253,15 @@ namespace Taxonomy_Classificaion
 
             if (ref_feature > 0)
             {
-                // The Class-11 score is stored in class_9_probN, so in the report Class-11 stays
-                // at -1.5 and the Class-9 line shows the reference score.
+                // The Class-11 score is stored in class_11_probN, so the report shows it on the
+                // Class-11 line.
                 final_decision = Train_ONE_Class(textfile, train11, "Class-11");
                 string[] finalAA = final_decision.Split('#');
                 // Train_ONE_Class returns an empty string when the classifier output has no '#'.
                 // Splitting that yields one element, so indexing [1] throws here, and nothing in
                 // this method catches it.
                 double finalAAA = double.Parse(finalAA[1].Trim());
-                class_9_probN = finalAAA;
+                class_11_probN = finalAAA;
             }
            
             else if (non_func > ((functionality + 0.1) / 2) && non_func > ((concepts + 0.1) / 2)

@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Taxonomy_Classificaion
@@ -15,6 +17,12 @@ namespace Taxonomy_Classificaion
             // Must run before any window is created, which is why it sits ahead of
             // Application.Run.
             Application.SetCompatibleTextRenderingDefault(false);
+            // The feature jobs read the corpus index; it is built once from the shipped corpus.
+            string Project_Folder = ConfigurationManager.AppSettings["Project_Folder"];
+            if (!Directory.Exists(Project_Folder + "/Python_Final_Indexes"))
+            {
+                new Indexer().IndexDocument(Project_Folder + "/Python_Final_Indexes", Project_Folder + "/Python_Corpus");
+            }
             Application.Run(new Form1());
         }
     }

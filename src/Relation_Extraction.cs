@@ -207,6 +207,7 @@ namespace Taxonomy_Classificaion
                     }
                 }
             }
+            new Sentence_Clustering().PrintMatrix(target_file, MAT_result, clusters.Count);
         }
 
         //we calculate the match count in the dependency list for text1 and text2

@@ -87,7 +87,7 @@ namespace Stubs
             {
                 return Verb_Stem(word.Substring(0, word.Length - 3));
             }
-            if (word.EndsWith("ed") && word.Length > 4)
+            if (word.EndsWith("ed") && word.Length > 3)
             {
                 return Verb_Stem(word.Substring(0, word.Length - 2));
             }

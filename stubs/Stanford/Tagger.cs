@@ -81,12 +81,13 @@ namespace edu.stanford.nlp.tagger.maxent
                 string previous = i > 0 ? tags[i - 1] : "";
                 string before_previous = i > 1 ? tags[i - 2] : "";
                 string next = i + 1 < words.Length ? words[i + 1].ToLower() : "";
-                tags[i] = Tag_Word(words[i], i, previous, before_previous, next);
+                bool verb_before = System.Array.IndexOf(tags, "VBZ", 0, i) >= 0;
+                tags[i] = Tag_Word(words[i], i, previous, before_previous, next, verb_before);
             }
             return tags;
         }
 
-        private static string Tag_Word(string word, int position, string previous, string before_previous, string next)
+        private static string Tag_Word(string word, int position, string previous, string before_previous, string next, bool verb_before)
         {
             string lower = word.ToLower();
             string tag;
@@ -157,7 +158,8 @@ namespace edu.stanford.nlp.tagger.maxent
             }
             if (lemma != lower && lower.EndsWith("s"))
             {
-                return English_Words.Verbs.Contains(lemma) && (after_subject || position == 0) ? "VBZ" : "NNS";
+                bool coordinated = previous == "CC" && verb_before;
+                return English_Words.Verbs.Contains(lemma) && (after_subject || position == 0 || coordinated) ? "VBZ" : "NNS";
             }
             if (lemma != lower && lower.EndsWith("ing"))
             {

@@ -49,7 +49,7 @@ namespace edu.stanford.nlp.tagger.maxent
         public static java.util.List tokenizeText(java.io.Reader reader)
         {
             java.util.ArrayList sentences = new java.util.ArrayList();
-            foreach (java.util.ArrayList sentence in new edu.stanford.nlp.process.TokenizerFactory().split_sentences(reader.ReadToEnd()))
+            foreach (java.util.ArrayList sentence in new edu.stanford.nlp.process.TokenizerFactory().Split_Sentences(reader.Read_To_End()))
             {
                 sentences.add(sentence);
             }

@@ -53,7 +53,7 @@ namespace edu.stanford.nlp.process
         private static readonly string[] Abbreviations = { "e.g.", "i.e.", "etc.", "vs." };
 
         /// <summary>Tokens of the text, each holding the white space that came before it.</summary>
-        internal List<CoreLabel> tokenize(string text)
+        internal List<CoreLabel> Tokenize(string text)
         {
             List<CoreLabel> tokens = new List<CoreLabel>();
             int end_of_last = 0;
@@ -82,11 +82,11 @@ namespace edu.stanford.nlp.process
         }
 
         /// <summary>The tokens cut into sentences after each ".", "!" or "?".</summary>
-        internal List<java.util.ArrayList> split_sentences(string text)
+        internal List<java.util.ArrayList> Split_Sentences(string text)
         {
             List<java.util.ArrayList> sentences = new List<java.util.ArrayList>();
             java.util.ArrayList sentence = new java.util.ArrayList();
-            foreach (CoreLabel token in tokenize(text))
+            foreach (CoreLabel token in Tokenize(text))
             {
                 sentence.add(token);
                 if (token.Word == "." || token.Word == "!" || token.Word == "?")
@@ -119,7 +119,7 @@ namespace edu.stanford.nlp.process
 
         public DocumentPreprocessor(java.io.Reader reader)
         {
-            text = reader.ReadToEnd();
+            text = reader.Read_To_End();
         }
 
         public void setTokenizerFactory(TokenizerFactory factory)
@@ -130,7 +130,7 @@ namespace edu.stanford.nlp.process
         /// <summary>One java.util.List of tokens per sentence.</summary>
         public System.Collections.IEnumerator GetEnumerator()
         {
-            return tokenizer_factory.split_sentences(text).GetEnumerator();
+            return tokenizer_factory.Split_Sentences(text).GetEnumerator();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace java.io
         public abstract int read();
 
         /// <summary>The rest of the text, read through read().</summary>
-        internal string ReadToEnd()
+        internal string Read_To_End()
         {
             StringBuilder text = new StringBuilder();
             int c;

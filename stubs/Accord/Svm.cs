@@ -57,7 +57,12 @@ namespace Accord.MachineLearning.VectorMachines
 
         internal double Probability(double output)
         {
-            double fApB = output * Sigmoid_A + Sigmoid_B;
+            return Sigmoid(output * Sigmoid_A + Sigmoid_B);
+        }
+
+        /// <summary>1 / (1 + exp(fApB)), computed without overflow.</summary>
+        internal static double Sigmoid(double fApB)
+        {
             return fApB >= 0 ? Math.Exp(-fApB) / (1 + Math.Exp(-fApB)) : 1 / (1 + Math.Exp(fApB));
         }
 
@@ -293,8 +298,7 @@ namespace Accord.MachineLearning.VectorMachines.Learning
                 double h11 = 1e-12, h22 = 1e-12, h21 = 0, g1 = 0, g2 = 0;
                 for (int i = 0; i < n; i++)
                 {
-                    double fApB = f[i] * a + b;
-                    double p = fApB >= 0 ? Math.Exp(-fApB) / (1 + Math.Exp(-fApB)) : 1 / (1 + Math.Exp(fApB));
+                    double p = KernelSupportVectorMachine.Sigmoid(f[i] * a + b);
                     double q = 1 - p;
                     double d2 = p * q;
                     h11 += f[i] * f[i] * d2;

@@ -3,7 +3,6 @@
 // not read): the words are tagged by the stand-in tagger, and the dependencies come from plain
 // adjacency rules over those tags (noun phrases, auxiliaries, subject, object, prepositions,
 // coordination), printed as Stanford prints them: "rel(gov-i, dep-j)".
-using System.Collections.Generic;
 using edu.stanford.nlp.tagger.maxent;
 
 namespace edu.stanford.nlp.parser.lexparser

@@ -129,8 +129,8 @@ namespace Taxonomy_Classificaion
                     }
                 }
 
-                // With no whitespace before the bracket, the name starts at the text start; index
-                // 0 itself is then left out of the name and kept in the remaining text.
+                // With no whitespace before the bracket, the name starts at the text start, index
+                // 0 included.
                 if (space_index < 0)
                 {
                     if (first_bracket >= 1 && second_bracket > 1)
@@ -146,14 +146,15 @@ namespace Taxonomy_Classificaion
 
             if (first_bracket >= 1 && second_bracket > 1 && space_index >= 0)
             {
-                for (int i = space_index + 1; i < first_bracket; i++)
+                int name_start = char.IsWhiteSpace(text[space_index]) ? space_index + 1 : space_index;
+                for (int i = name_start; i < first_bracket; i++)
                 {
                     Extracted_Function = Extracted_Function + text[i];
                 }
                 Console.WriteLine("CE => " + "first_bracket" + first_bracket + "second_bracket" + second_bracket + "space_index" + space_index + " <>" + Extracted_Function);
 
 
-                for (int i = 0; i <= space_index; i++)
+                for (int i = 0; i < name_start; i++)
                 {
                     remaining = remaining + text[i];
                 }

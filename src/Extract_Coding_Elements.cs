@@ -41,8 +41,12 @@ namespace Taxonomy_Classificaion
                     // second are ignored.
                     string[] tempArray11 = tse.Trim().Split(new[] { '\t' });
 
-                    // A line with no tab has no index 1, so this throws. The catch below then ends
-                    // reading, and only the lines read before it are processed and written.
+                    // A blank line or a line with no tab has no sentence, so it is skipped and
+                    // reading goes on with the next line.
+                    if (tempArray11.Length < 2)
+                    {
+                        continue;
+                    }
                     inptuSentences1.add(tempArray11[1].Trim());
                     Class1.add(tempArray11[0].Trim());
                 }
@@ -166,11 +170,11 @@ namespace Taxonomy_Classificaion
 
                 // Regex 7:  RegexJavaProject.Comment
 
-                Pattern Regexz6 = Pattern.compile("(?:\\s|^)([a-zA-z]{3,}\\.[A-Za-z]+_[a-zA-Z_]+)");
+                Pattern Regexz6 = Pattern.compile("(?:\\s|^)([a-zA-Z]{3,}\\.[A-Za-z]+_[a-zA-Z_]+)");
 
                 // Regex 8: 
 
-                Pattern Regexz7 = Pattern.compile("\x0008([A-Z]{2,})\x0008");
+                Pattern Regexz7 = Pattern.compile("\\b([A-Z]{2,})\\b");
 
                 // Regex 9:
 

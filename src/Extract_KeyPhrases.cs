@@ -746,19 +746,16 @@ namespace Taxonomy_Classificaion
                 string item1 = list1[i].Trim();
                 for (int j = 0; j < list2.Count; j++)
                 {
-                    if (i != j)
+                    string item2 = list2[j].Trim();
+                    string pair = item1 + "#" + item2;
+                    // Probes are lowercased before lookup.
+                    pair = pair.ToLower();
+                    if (dependencies.ContainsKey(pair))
                     {
-                        string item2 = list2[j].Trim();
-                        string pair = item1 + "#" + item2;
-                        // Probes are lowercased before lookup.
-                        pair = pair.ToLower();
-                        if (dependencies.ContainsKey(pair))
-                        {
-                            status = true;
-                            // Stops at the first matching pair, because one link is enough for a
-                            // true result.
-                            break;
-                        }
+                        status = true;
+                        // Stops at the first matching pair, because one link is enough for a
+                        // true result.
+                        break;
                     }
                 }
                 if (status)
@@ -990,7 +987,9 @@ namespace Taxonomy_Classificaion
             for (int i = 0; i < words.Length; i++)
             {
                 string id_word = words[i].Trim();
-                if (!Stopwords_Freq.ContainsKey(id_word))
+                // The lemmatizer lowercases the " Z " punctuation marker to "z"; it is a boundary
+                // like a stopword.
+                if (!Stopwords_Freq.ContainsKey(id_word) && id_word != "z")
                 {
                     // IsMatch is unanchored, so any token containing a lowercase letter passes,
                     // e.g. "x2y" or "3d". Pure-digit tokens are dropped without leaving a

@@ -751,9 +751,8 @@ namespace Taxonomy_Classificaion
         }
 
         /// <summary>
-        /// Lookups use "word1#word2" lower-cased, with the word from list1 always first. A pair
-        /// whose two words sit at the same index in their lists is never tested. Returns on the
-        /// first hit.
+        /// Lookups use "word1#word2" lower-cased, with the word from list1 always first. Returns
+        /// on the first hit.
         /// </summary>
         public bool Dependency_Check(List<string> list1, List<string> list2, Dictionary<string, int> dependencies)
         {
@@ -763,16 +762,13 @@ namespace Taxonomy_Classificaion
                 string str1 = list1[count].Trim();
                 for (int count2 = 0; count2 < list2.Count; count2++)
                 {
-                    if (count != count2)
+                    string str2 = list2[count2].Trim();
+                    string str_dep = str1 + "#" + str2;
+                    str_dep = str_dep.ToLower();
+                    if (dependencies.ContainsKey(str_dep))
                     {
-                        string str2 = list2[count2].Trim();
-                        string str_dep = str1 + "#" + str2;
-                        str_dep = str_dep.ToLower();
-                        if (dependencies.ContainsKey(str_dep))
-                        {
-                            dep_bool = true;
-                            break;
-                        }
+                        dep_bool = true;
+                        break;
                     }
                 }
                 if (dep_bool)
@@ -1003,7 +999,9 @@ namespace Taxonomy_Classificaion
             for (int count = 0; count < actual_tokens.Length; count++)
             {
                 string curr_word = actual_tokens[count].Trim();
-                if (!Stopwords_Freq.ContainsKey(curr_word))
+                // The lemmatizer lowercases the " Z " punctuation marker to "z"; it is a break like
+                // a stopword.
+                if (!Stopwords_Freq.ContainsKey(curr_word) && curr_word != "z")
                 {
                     if ((reg1.IsMatch(curr_word) || reg2.IsMatch(curr_word) || reg3.IsMatch(curr_word)))
                     {

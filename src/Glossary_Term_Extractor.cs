@@ -28,7 +28,8 @@ namespace Taxonomy_Classificaion
                     given_text_to_process += " ";
                 }
             }
-            // Only the text is lowercased; a glossary term with capitals can never match.
+            // The terms come lowercased from Read_File_to_List, so both sides are compared in lower
+            // case.
             given_text_to_process = given_text_to_process.ToLower();
             List<String> list_to_return_glossary_terms = new List<string>();
 

@@ -90,7 +90,7 @@ namespace Taxonomy_Classificaion
             MaxentTagger tagger = new MaxentTagger("C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\english-left3words-distsim.tagger");
 
             string sample = "A Part-Of-Speech Tagger (POS Tagger) is a piece of software that "
-                + "reads text" + "in some language and assigns parts of speech to each word (and other token), such as noun, verb, adjective, etc., although generally "
+                + "reads text " + "in some language and assigns parts of speech to each word (and other token), such as noun, verb, adjective, etc., although generally "
                 + "computational applications use more fine-grained POS tags like 'noun-plural'.";
 
             Object[] sentences = edu.stanford.nlp.tagger.maxent.MaxentTagger.tokenizeText(new java.io.StringReader(sample)).toArray();
@@ -102,9 +102,9 @@ namespace Taxonomy_Classificaion
 
                 for (int i = 0; i < NN.size(); ++i)
                 {
-                    // A token that itself contains '/' would be split at the wrong point, because
-                    // the word/TAG format is separated on every '/'.
-                    string[] Split_text = NN.get(i).ToString().Trim().Split('/');
+                    // Only the last '/' separates word and TAG, so a word such as "and/or" stays
+                    // whole.
+                    string[] Split_text = Regex.Split(NN.get(i).ToString().Trim(), "/(?=[^/]*$)");
 
                     st = st + "\nWord = " + Split_text[0] + " Tag " + Split_text[1];
                 }
@@ -160,7 +160,7 @@ namespace Taxonomy_Classificaion
 
             for (int i = 0; i < arrayL1.size(); ++i)
             {
-                string[] Split_text = arrayL1.get(i).ToString().Trim().Split('/');
+                string[] Split_text = Regex.Split(arrayL1.get(i).ToString().Trim(), "/(?=[^/]*$)");
 
                 lemmatized_value = LemmatizeOne(lmtize, Split_text[0].Trim());
 
@@ -188,7 +188,7 @@ namespace Taxonomy_Classificaion
 
             for (int i = 0; i < wd_pos_list.size(); ++i)
             {
-                string[] Split_text = wd_pos_list.get(i).ToString().Trim().Split('/');
+                string[] Split_text = Regex.Split(wd_pos_list.get(i).ToString().Trim(), "/(?=[^/]*$)");
                 if (pos_tags.ContainsKey(Split_text[1].Trim()))
                 {
                     if (!ONTO_Term_Bag.ContainsKey(Split_text[0].Trim()))
@@ -219,7 +219,7 @@ namespace Taxonomy_Classificaion
 
             for (int i = 0; i < wd_pos_list.size(); ++i)
             {
-                string[] Split_text = wd_pos_list.get(i).ToString().Trim().Split('/');
+                string[] Split_text = Regex.Split(wd_pos_list.get(i).ToString().Trim(), "/(?=[^/]*$)");
                 if (pos_tags.ContainsKey(Split_text[1].Trim()))
                 {
                     if (!ONTO_Term_Bag.ContainsKey(Split_text[0].Trim()))
@@ -247,7 +247,7 @@ namespace Taxonomy_Classificaion
 
             for (int i = 0; i < wd_pos_list.size(); ++i)
             {
-                string[] Split_text = wd_pos_list.get(i).ToString().Trim().Split('/');
+                string[] Split_text = Regex.Split(wd_pos_list.get(i).ToString().Trim(), "/(?=[^/]*$)");
                 if (pos_tags.ContainsKey(Split_text[1].Trim()))
                 {
                     if (!ONTO_Term_Bag.ContainsKey(Split_text[0].Trim()))

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Taxonomy_Classificaion;
 using Xunit;
 
 /// <summary>The menu jobs of the main window, each run through its menu item.</summary>
@@ -37,7 +39,7 @@ public class Form1_Jobs_Tests
         string features = File.ReadAllText(experiment + "Text1_Features.txt").Trim();
         Assert.Equal(26, features.Split('\t')[2].Split('$').Length);
         Assert.Matches("^([0-9.E-]+,){26}\\+1$", File.ReadAllText(experiment + "ML_TEST_Text1.txt").Trim());
-        Assert.Contains("TASK-KEYPHRASES  = use open", driver.Result);
+        Assert.Contains("TASK-KEYPHRASES  = use open#open file", driver.Result);
         Assert.Contains("CODING ELEMENT KEYPHRASES = open()", driver.Result);
         Assert.Contains("GLOSSARY TERMS KEYPHRASES = ", driver.Result);
         Assert.Contains("DIRECTIVES KEYPHRASES = Z", driver.Result);
@@ -78,10 +80,12 @@ public class Form1_Jobs_Tests
         driver.Click("eXTRACTKEYFEATURESToolStripMenuItem");
 
         Assert.Equal(2, Regex.Matches(driver.Result, "DIRECTIVE TERMS =>").Count);
-        Assert.Contains("TASK-PHRASES  =>use open", driver.Result);
+        Assert.Contains("TASK-PHRASES  =>use open\topen file", driver.Result);
         Assert.Contains("CONCEPT-PHRASES  =>file object", driver.Result);
         Assert.Contains("Word clusters => ", driver.Result);
-        Assert.Matches("TASK-PHRASES  =>use open Entropy Diff => [0-9.]+ Task_coverage => [0-9.]+ Major dependency => [0-5] Sec dependency => [0-5]", driver.Result);
+        Assert.Matches("TASK-PHRASES  =>use open#open file Entropy Diff => [0-9.]+ Task_coverage => [0-9.]+ Major dependency => [0-5] Sec dependency => [0-5]", driver.Result);
+        // The dependency counts link any word of one group to any word of the other.
+        Assert.True(new Extract_KeyPhrases().Dependency_Check(new List<string> { "open" }, new List<string> { "file" }, new Dictionary<string, int> { { "open#file", 1 } }));
     }
 
     [Fact]
@@ -89,6 +93,10 @@ public class Form1_Jobs_Tests
     {
         Form1_Driver driver = new Form1_Driver { Input = "Call open() then use os.path.join() to build the path." };
 
+        driver.Click("eXTRACTFUNCTIONSToolStripMenuItem");
+        Assert.Equal("open()#os.path.join()", driver.Result);
+
+        driver.Input = "open() then use os.path.join() to build the path.";
         driver.Click("eXTRACTFUNCTIONSToolStripMenuItem");
         Assert.Equal("open()#os.path.join()", driver.Result);
 

@@ -91,11 +91,11 @@ public class Unreached_Calls_Tests
     [Fact]
     public void Extract_Coding_Elements_from_text_adds_a_column_of_coding_elements()
     {
-        File.WriteAllLines(folder + "/in.txt", new[] { "1\tCall os.path.join() to build paths with MAX_SIZE.", "2\tThis sentence has no code at all", "no tab line", "3\tnever read" });
+        File.WriteAllLines(folder + "/in.txt", new[] { "1\tCall os.path.join() to build paths with MAX_SIZE.", "2\tThis sentence has no code at all", "no tab line", "3\tParse the JSON reply" });
 
         new Extract_Coding_Elements().Extract_Coding_Elements_from_text(folder + "/in.txt", folder + "/out.txt");
 
-        Assert.Equal(new[] { "1\tCall os.path.join() to build paths with MAX_SIZE.\t#os.path.join()#os.path.join#MAX_SIZE", "2\tThis sentence has no code at all\tZ" },
+        Assert.Equal(new[] { "1\tCall os.path.join() to build paths with MAX_SIZE.\t#os.path.join()#os.path.join#MAX_SIZE", "2\tThis sentence has no code at all\tZ", "3\tParse the JSON reply\t#JSON" },
             File.ReadAllLines(folder + "/out.txt"));
     }
 }

@@ -113,11 +113,14 @@ namespace Taxonomy_Classificaion
                 }
             }
 
-            //merge the two clusters into one
-            cluster_list[cluster1].Append_Elements(cluster_list[cluster2].return_Cluster_Element(), cluster_list[cluster2].return_Element_Index());
-            // Removal shifts later list positions, but merged clusters still address the matrix
-            // through their original indexes.
-            cluster_list.RemoveAt(cluster2);
+            //merge the two clusters into one, when they score above the threshold
+            if (max_similarity > similarity_threshold)
+            {
+                cluster_list[cluster1].Append_Elements(cluster_list[cluster2].return_Cluster_Element(), cluster_list[cluster2].return_Element_Index());
+                // Removal shifts later list positions, but merged clusters still address the
+                // matrix through their original indexes.
+                cluster_list.RemoveAt(cluster2);
+            }
 
             //start clustering now
             while (max_similarity > similarity_threshold)
@@ -283,19 +286,20 @@ namespace Taxonomy_Classificaion
         {
             try
             {
-                TextWriter tw1 = new StreamWriter(filename1);
-
-                for (int i = 0; i < RC1; i++)
+                using (TextWriter tw1 = new StreamWriter(filename1))
                 {
-                    string line = "";
-                    for (int j = 0; j < RC1; j++)
+                    for (int i = 0; i < RC1; i++)
                     {
-                        line = line + " " + MAT1[i, j];
+                        string line = "";
+                        for (int j = 0; j < RC1; j++)
+                        {
+                            line = line + " " + MAT1[i, j];
+                        }
+                        tw1.WriteLine(line);
                     }
-                    tw1.WriteLine(line);
+                    tw1.Flush();
+                    tw1.Close();
                 }
-                tw1.Flush();
-                tw1.Close();
             }
             catch (Exception)
             {

@@ -121,22 +121,27 @@ namespace Taxonomy_Classificaion
                     }
                 }
 
-                // Dividing by the largest value scales the best pair to 1 while zero cells stay
-                // zero. For example, 0.9 over a maximum of 1.8 gives 0.5.
-                for (int i = 0; i < cluster_list.Count; i++)
+                // Scaling and the first merge need a best pair above the threshold; with none,
+                // every word stays a cluster of its own.
+                if (max_similarity > similarity_threshold)
                 {
-                    for (int k = 0; k < cluster_list.Count; k++)
+                    // Dividing by the largest value scales the best pair to 1 while zero cells
+                    // stay zero. For example, 0.9 over a maximum of 1.8 gives 0.5.
+                    for (int i = 0; i < cluster_list.Count; i++)
                     {
-                        if (MAT_similarity[i, k] != 0)
+                        for (int k = 0; k < cluster_list.Count; k++)
                         {
-                            MAT_similarity[i, k] = MAT_similarity[i, k] / max_similarity;
+                            if (MAT_similarity[i, k] != 0)
+                            {
+                                MAT_similarity[i, k] = MAT_similarity[i, k] / max_similarity;
+                            }
                         }
                     }
-                }
 
-                //merge the two clusters into one
-                cluster_list[cluster1].Append_Elements(cluster_list[cluster2].return_Cluster_Element(), cluster_list[cluster2].return_Element_Index());
-                cluster_list.RemoveAt(cluster2);
+                    //merge the two clusters into one
+                    cluster_list[cluster1].Append_Elements(cluster_list[cluster2].return_Cluster_Element(), cluster_list[cluster2].return_Element_Index());
+                    cluster_list.RemoveAt(cluster2);
+                }
 
                 //start clustering now
 
@@ -257,19 +262,20 @@ namespace Taxonomy_Classificaion
         {
             try
             {
-                TextWriter tw1 = new StreamWriter(filename1);
-
-                for (int i = 0; i < RC1; i++)
+                using (TextWriter tw1 = new StreamWriter(filename1))
                 {
-                    string line = "";
-                    for (int j = 0; j < RC1; j++)
+                    for (int i = 0; i < RC1; i++)
                     {
-                        line = line + " " + MAT1[i, j];
+                        string line = "";
+                        for (int j = 0; j < RC1; j++)
+                        {
+                            line = line + " " + MAT1[i, j];
+                        }
+                        tw1.WriteLine(line);
                     }
-                    tw1.WriteLine(line);
+                    tw1.Flush();
+                    tw1.Close();
                 }
-                tw1.Flush();
-                tw1.Close();
             }
             catch (Exception)
             {

@@ -44,6 +44,16 @@ public class Unreached_Calls_Tests
         var merged = new Secondary_Clustering().Apply_Secondary_GAAC(primary, pairs, 0.1);
 
         Assert.Equal(new[] { "@open\tread@file\tline", "@data\tvalue" }, merged);
+        Assert.Equal(new[] { "@open\tread", "@file\tline" }, new Secondary_Clustering().Apply_Secondary_GAAC(primary.Take(2).ToList(), new List<string>(), 0.1));
+        Assert.Empty(new Secondary_Clustering().Apply_Secondary_GAAC(new List<string>(), pairs, 0.1));
+    }
+
+    [Fact]
+    public void Apply_GAAC_keeps_each_word_alone_when_no_two_words_occur_together()
+    {
+        var clusters = new Sentence_Clustering().Apply_GAAC("zebra quokka narwhal", 0.2, Project_Copy.Resource("STOPWORDS2.txt"), 513, Project_Copy.Index);
+
+        Assert.Equal(new[] { "zebra", "quokka", "narwhal" }, clusters);
     }
 
     [Fact]

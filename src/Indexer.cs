@@ -63,28 +63,39 @@ namespace Taxonomy_Classificaion
             // OpenMode.CREATE wipes any existing index in Index_Dir, so each run rebuilds
             // from scratch.
             IndexWriter writer = new IndexWriter(directory, new IndexWriterConfig(LuceneVersion.LUCENE_48, analyzer) { OpenMode = OpenMode.CREATE, Codec = new One_Block_Codec() });
-            DirectoryInfo dir = new DirectoryInfo(SourceDir);  
-            FileInfo[] files = dir.GetFiles("*.txt");  
-            String filenames = "";
-            foreach (FileInfo file in files)
-
+            try
             {
-                   filenames += ", " + file.Name;
-                   string strFileName = file.Name;    
-                   // An unreadable file yields an empty string and is still indexed with its name.
-                   string text = Read_File_to_String(SourceDir + "/" +strFileName);
-                   Document doc = new Document();
+                DirectoryInfo dir = new DirectoryInfo(SourceDir);  
+                FileInfo[] files = dir.GetFiles("*.txt");  
+                String filenames = "";
+                foreach (FileInfo file in files)
 
-                   string tempStr = text;
-                   // Text is stored as well as analyzed so hits can return the full document
-                   // content.
-                   doc.Add(new TextField("text", tempStr, Field.Store.YES));
-                   doc.Add(new TextField("FileName", strFileName, Field.Store.YES));
-                   writer.AddDocument(doc);
+                {
+                       filenames += ", " + file.Name;
+                       string strFileName = file.Name;    
+                       // An unreadable file yields an empty string and is still indexed with its name.
+                       string text = Read_File_to_String(SourceDir + "/" +strFileName);
+                       Document doc = new Document();
+
+                       string tempStr = text;
+                       // Text is stored as well as analyzed so hits can return the full document
+                       // content.
+                       doc.Add(new TextField("text", tempStr, Field.Store.YES));
+                       doc.Add(new TextField("FileName", strFileName, Field.Store.YES));
+                       writer.AddDocument(doc);
+                }
+                // ForceMerge(1) merges segments before commit.
+                writer.ForceMerge(1);
+                writer.Commit();
             }
-            // ForceMerge(1) merges segments before commit; Dispose releases the directory write lock.
-            writer.ForceMerge(1);
-            writer.Commit();
+            catch
+            {
+                // Rollback drops what was added, leaving the index as it was, and releases the
+                // write lock, so a later run can index again.
+                writer.Rollback();
+                throw;
+            }
+            // Dispose releases the directory write lock.
             writer.Dispose();
         }
     }

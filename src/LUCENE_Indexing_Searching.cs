@@ -64,14 +64,15 @@ namespace Taxonomy_Classificaion
             int documentFreq = 0;
             try
             {
-                Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                IndexReader ir = Lucene.Net.Index.DirectoryReader.Open(directory);
+                using (Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path)))
+                using (IndexReader ir = Lucene.Net.Index.DirectoryReader.Open(directory))
+                {
+                    // A raw Term bypasses the analyzer, so "Apple" finds nothing when the index
+                    // holds "apple".
+                    Term term = new Term("text", instring);
 
-                // A raw Term bypasses the analyzer, so "Apple" finds nothing when the index holds
-                // "apple".
-                Term term = new Term("text", instring);
-
-                documentFreq = ir.DocFreq(term);
+                    documentFreq = ir.DocFreq(term);
+                }
             }
             catch (Lucene.Net.Index.CorruptIndexException e)
             {
@@ -91,32 +92,32 @@ namespace Taxonomy_Classificaion
             int noOfMatchingdocs = 0;
             try
             {
-                Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
+                using (Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path)))
+                {
+                    Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                    QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
+                    using (IndexReader reader = DirectoryReader.Open(directory))
+                    {
+                        // The collector keeps at most 100000 hits, so a larger match set is
+                        // reported as exactly 100000.
+                        TopScoreDocCollector collector = TopScoreDocCollector.Create(100000, true);
+                        IndexSearcher searcher = new IndexSearcher(reader);
 
-                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
-                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
-                IndexReader reader = DirectoryReader.Open(directory);
+                        PhraseQuery q = new PhraseQuery();
+                        // Positions 0 and 1 make the terms adjacent at slop 0. A slop above 0 lets
+                        // extra words sit between them, and a large enough slop also allows the
+                        // reverse order.
+                        q.Add(new Term("text", term1), 0);
+                        q.Add(new Term("text", term2), 1);
+                        q.Slop = proximity_distance; // Modifier (number) after '~' suggests 'slop' 
 
-                // The collector keeps at most 100000 hits, so a larger match set is reported as
-                // exactly 100000.
-                TopScoreDocCollector collector = TopScoreDocCollector.Create(100000, true);
-                IndexSearcher searcher = new IndexSearcher(reader);
+                        searcher.Search(q, collector);
 
-                PhraseQuery q = new PhraseQuery();
-                // Positions 0 and 1 make the terms adjacent at slop 0. A slop above 0 lets extra
-                // words sit between them, and a large enough slop also allows the reverse order.
-                q.Add(new Term("text", term1), 0);
-                q.Add(new Term("text", term2), 1);
-                q.Slop = proximity_distance; // Modifier (number) after '~' suggests 'slop' 
-
-                searcher.Search(q, collector);
-
-                // get the matching documents
-                ScoreDoc[] docs = collector.GetTopDocs().ScoreDocs;
-                noOfMatchingdocs = docs.Length;
-
-                reader.Dispose();
-                directory.Dispose();
+                        // get the matching documents
+                        ScoreDoc[] docs = collector.GetTopDocs().ScoreDocs;
+                        noOfMatchingdocs = docs.Length;
+                    }
+                }
             }
             catch (Exception e) //catches all the exception - an anti pattern to be avoided.
             {
@@ -170,31 +171,32 @@ namespace Taxonomy_Classificaion
 
             try
             {
-                Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
-                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
-
-                IndexReader reader = DirectoryReader.Open(directory);
-
-                Query query = queryParser.Parse(queryExpression); // Start
-
-                match_list = match_list + "\nQuery: " + queryExpression + "\r\n";
-
-                IndexSearcher searcher = new IndexSearcher(reader);
-                TopDocs topDocs = searcher.Search(query, 10);
-
-                Term term = new Term("content", queryExpression);
-
-                foreach (ScoreDoc match in topDocs.ScoreDocs)
+                using (Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path)))
                 {
-                    Document doc = searcher.Doc(match.Doc);
-                    match_list = match_list + "\r\nFILENAME = " + doc.Get("FileName");
-                    match_list = match_list + "\r\nMATCH SCORE = " + match.Score;
-                    match_list = match_list + "\r\n------------------------";
+                    Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                    QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
 
+                    using (IndexReader reader = DirectoryReader.Open(directory))
+                    {
+                        Query query = queryParser.Parse(queryExpression); // Start
+
+                        match_list = match_list + "\nQuery: " + queryExpression + "\r\n";
+
+                        IndexSearcher searcher = new IndexSearcher(reader);
+                        TopDocs topDocs = searcher.Search(query, 10);
+
+                        Term term = new Term("content", queryExpression);
+
+                        foreach (ScoreDoc match in topDocs.ScoreDocs)
+                        {
+                            Document doc = searcher.Doc(match.Doc);
+                            match_list = match_list + "\r\nFILENAME = " + doc.Get("FileName");
+                            match_list = match_list + "\r\nMATCH SCORE = " + match.Score;
+                            match_list = match_list + "\r\n------------------------";
+
+                        }
+                    }
                 }
-                reader.Dispose();
-                directory.Dispose();
 
             }
             catch (Exception exp)
@@ -214,31 +216,32 @@ namespace Taxonomy_Classificaion
 
             try
             {
-                Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path));
-                Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
-                QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
-
-                IndexReader reader = DirectoryReader.Open(directory);
-
-                Query query = queryParser.Parse(queryExpression); // Start
-
-                match_list = match_list + "\r\nQuery: " + queryExpression + "\r\n";
-
-                IndexSearcher searcher = new IndexSearcher(reader);
-                TopDocs topDocs = searcher.Search(query, 10);
-
-                Term term = new Term("content", queryExpression);
-
-                foreach (ScoreDoc match in topDocs.ScoreDocs)
+                using (Lucene.Net.Store.Directory directory = FSDirectory.Open(new System.IO.DirectoryInfo(Index_Dir_Path)))
                 {
-                    Document doc = searcher.Doc(match.Doc);
-                    match_list = match_list + "\r\nFILENAME = " + doc.Get("FileName");
-                    match_list = match_list + "\r\nMATCH SCORE = " + match.Score;
-                    match_list = match_list + "\r\nTEXT CONTENT = " + doc.Get("text");
-                    match_list = match_list + "\r\n------------------------";
+                    Analyzer analyzer = new StandardAnalyzer(LuceneVersion.LUCENE_48);
+                    QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "text", analyzer);
+
+                    using (IndexReader reader = DirectoryReader.Open(directory))
+                    {
+                        Query query = queryParser.Parse(queryExpression); // Start
+
+                        match_list = match_list + "\r\nQuery: " + queryExpression + "\r\n";
+
+                        IndexSearcher searcher = new IndexSearcher(reader);
+                        TopDocs topDocs = searcher.Search(query, 10);
+
+                        Term term = new Term("content", queryExpression);
+
+                        foreach (ScoreDoc match in topDocs.ScoreDocs)
+                        {
+                            Document doc = searcher.Doc(match.Doc);
+                            match_list = match_list + "\r\nFILENAME = " + doc.Get("FileName");
+                            match_list = match_list + "\r\nMATCH SCORE = " + match.Score;
+                            match_list = match_list + "\r\nTEXT CONTENT = " + doc.Get("text");
+                            match_list = match_list + "\r\n------------------------";
+                        }
+                    }
                 }
-                reader.Dispose();
-                directory.Dispose();
             }
             catch (Exception exp)
             {

@@ -99,6 +99,28 @@ public class Unreached_Calls_Tests
     }
 
     [Fact]
+    public void Index_calls_release_the_index_files_and_a_failed_indexing_the_write_lock()
+    {
+        var search = new LUCENE_Indexing_Searching();
+        string index = Project_Copy.Index;
+        int open_files = Directory.GetFileSystemEntries("/proc/self/fd").Length;
+        for (int i = 0; i < 20; i++)
+        {
+            search.searchIndex("open", index);
+            search.Proximity_Search("open", "file", 5, index);
+            search.Search_Ranked_List_of_Documents("open AND (", index, 10);
+            search.Search_Display_Ranked_List_of_Documents("open", index, 10);
+        }
+        Assert.InRange(Directory.GetFileSystemEntries("/proc/self/fd").Length, 0, open_files + 5);
+
+        Assert.Throws<DirectoryNotFoundException>(() => new Indexer().IndexDocument(folder + "/index", folder + "/no_docs"));
+        Directory.CreateDirectory(folder + "/docs");
+        File.WriteAllText(folder + "/docs/files.txt", "Open a file and read the file.");
+        new Indexer().IndexDocument(folder + "/index", folder + "/docs");
+        Assert.Equal(1, search.searchIndex("file", folder + "/index"));
+    }
+
+    [Fact]
     public void Extract_Coding_Elements_from_text_adds_a_column_of_coding_elements()
     {
         File.WriteAllLines(folder + "/in.txt", new[] { "1\tCall os.path.join() to build paths with MAX_SIZE.", "2\tThis sentence has no code at all", "no tab line", "3\tParse the JSON reply" });

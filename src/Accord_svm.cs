@@ -52,7 +52,8 @@ namespace Taxonomy_Classificaion
             {
                 string[] Given_Data = Original_Training_List.get(i).ToString().Trim().Split(',');
                 // The last field of each line is the label and all earlier fields are features, so
-                // "0.5,1.2,3" gives two features and label 3.
+                // "0.5,1.2,-1" gives two features and label -1. Labels are +1 or -1, as
+                // Prepare_training_set writes them.
                 Total_Features = Given_Data.Length - 1;
 
                 X[i] = new double[Total_Features];
@@ -63,92 +64,84 @@ namespace Taxonomy_Classificaion
                     TEST += "," + Given_Data[j].Trim();
                 }
 
-                // Labels must parse as integers; a decimal label throws here, outside the try
-                // block, so it reaches the caller.
+                // Labels must parse as integers; a decimal label throws here and reaches the
+                // caller, as does any failure in training or testing below.
                 Y[i] = int.Parse(Given_Data[Total_Features].Trim());
             }
 
-            // Any failure inside this block is swallowed, so a bad test file or training run
-            // returns whatever predictions were added so far, possibly none.
-            try
+            /***
+             * Training SVM
+             */
+
+            // we use linear kernel
+            var svm = new KernelSupportVectorMachine(new Linear(), X[0].Length);
+            var smo = new SequentialMinimalOptimization(svm, X, Y);
+            smo.Complexity = 1;
+            double error = smo.Run();
+            // Calibration runs after SMO on the same data so that the output passed through
+            // Compute is a probability rather than a raw margin.
+            var probCal = new ProbabilisticOutputCalibration(svm, X, Y);
+            double error2 = probCal.Run();
+
+            /***
+            * Testing SVM on new data
+            */
+
+            string text2;
+            ArrayList Testing_Original_List = new ArrayList();
+            int Testing_Number_of_Examples = 0;
+            StreamReader sr2 = new StreamReader(Test_File);
+            while ((text2 = sr2.ReadLine()) != null)
             {
-                /***
-                 * Training SVM
-                 */
-
-                // we use linear kernel
-                var svm = new KernelSupportVectorMachine(new Linear(), X[0].Length);
-                var smo = new SequentialMinimalOptimization(svm, X, Y);
-                smo.Complexity = 1;
-                double error = smo.Run();
-                // Calibration runs after SMO on the same data so that the output passed through
-                // Compute is a probability rather than a raw margin.
-                var probCal = new ProbabilisticOutputCalibration(svm, X, Y);
-                double error2 = probCal.Run();
-
-                /***
-                * Testing SVM on new data
-                */
-
-                string text2;
-                ArrayList Testing_Original_List = new ArrayList();
-                int Testing_Number_of_Examples = 0;
-                StreamReader sr2 = new StreamReader(Test_File);
-                while ((text2 = sr2.ReadLine()) != null)
+                string Given_Line = text2.Trim();
+                if (Given_Line.Length > 0)
                 {
-                    string Given_Line = text2.Trim();
-                    if (Given_Line.Length > 0)
-                    {
-                        Testing_Original_List.add(Given_Line);
-                        Testing_Number_of_Examples++;
-                    }
-                }
-                sr2.Close();
-
-                double[][] TEST_DATA = new double[Testing_Number_of_Examples][];
-
-
-                // This count of non-empty fields in the first test line is never used; test rows
-                // are read with the training feature count.
-                string[] Given_Dataaa = Testing_Original_List.get(0).ToString().Split(',');
-                int number_of_features = 0;
-                for (int m = 0; m < Given_Dataaa.Length; m++)
-                {
-
-                    if (Given_Dataaa[m].Trim().Length > 0)
-                    {
-                        number_of_features++;
-
-                    }
-                }
-                for (int i = 0; i < Testing_Number_of_Examples; i++)
-                {
-                    string[] Given_Data = Testing_Original_List.get(i).ToString().Split(',');
-
-                    // Test lines must have at least as many fields as the training features; any
-                    // trailing field, such as a label column, is ignored.
-                    TEST_DATA[i] = new double[Total_Features];
-                    for (int j = 0; j < Total_Features; j++)
-                    {
-                        TEST_DATA[i][j] = double.Parse(Given_Data[j].Trim());
-
-
-                    }
-
-
-                }
-
-
-                for (int i = 0; i < TEST_DATA.Length; i++)
-                {
-                    double s;
-                    int d = svm.Compute(TEST_DATA[i], out s); // d is the predicted class , s is the Probability
-
-                    Prediction_List.Add(d + "#" + s); //d is the predicted class , s is the Probability
+                    Testing_Original_List.add(Given_Line);
+                    Testing_Number_of_Examples++;
                 }
             }
-            catch (Exception ex)
+            sr2.Close();
+
+            double[][] TEST_DATA = new double[Testing_Number_of_Examples][];
+
+
+            // This count of non-empty fields in the first test line is never used; test rows
+            // are read with the training feature count.
+            string[] Given_Dataaa = Testing_Original_List.get(0).ToString().Split(',');
+            int number_of_features = 0;
+            for (int m = 0; m < Given_Dataaa.Length; m++)
             {
+
+                if (Given_Dataaa[m].Trim().Length > 0)
+                {
+                    number_of_features++;
+
+                }
+            }
+            for (int i = 0; i < Testing_Number_of_Examples; i++)
+            {
+                string[] Given_Data = Testing_Original_List.get(i).ToString().Split(',');
+
+                // Test lines must have at least as many fields as the training features; any
+                // trailing field, such as a label column, is ignored.
+                TEST_DATA[i] = new double[Total_Features];
+                for (int j = 0; j < Total_Features; j++)
+                {
+                    TEST_DATA[i][j] = double.Parse(Given_Data[j].Trim());
+
+
+                }
+
+
+            }
+
+
+            for (int i = 0; i < TEST_DATA.Length; i++)
+            {
+                double s;
+                int d = svm.Compute(TEST_DATA[i], out s); // d is the predicted class , s is the Probability
+
+                Prediction_List.Add(d + "#" + s); //d is the predicted class , s is the Probability
             }
 
             return Prediction_List;

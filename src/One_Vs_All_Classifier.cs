@@ -28,9 +28,12 @@ namespace Taxonomy_Classificaion
             {
                
                 string data_line = file_data[i].Trim();
-                // A line with fewer than three tab fields throws at the indexing below. The Length
-                // check on the next condition runs after the indexing, so it never prevents that.
+                // A line with fewer than three tab fields has no sentence and is skipped.
                 string[] sing_line = data_line.Trim().Split('\t');
+                if (sing_line.Length < 3)
+                {
+                    continue;
+                }
                 string label = sing_line[0].Trim();                
                 string url = sing_line[1].Trim();
                 string sentence = sing_line[2].Trim();
@@ -218,13 +221,9 @@ namespace Taxonomy_Classificaion
 
             //Write the Processed Data and corresponding classes
 
-            try
+            // A failure while writing reaches the caller; the file is closed either way.
+            using (TextWriter taxo_output = new StreamWriter(output_file))
             {
-
-
-                // A failure while writing is swallowed, so the output file may be missing or
-                // partial with no error raised.
-                TextWriter taxo_output = new StreamWriter(output_file);
                 for (int h = 0; h < processed_data.Count; h++)
                 {
                     taxo_output.WriteLine(processed_data[h].Trim() + "," + all_classes[h].Trim());
@@ -233,11 +232,6 @@ namespace Taxonomy_Classificaion
                 taxo_output.Flush();
                 taxo_output.Close();
 
-            }
-            catch (Exception e)
-            {
-                
-                
             }
 
 
@@ -1257,10 +1251,9 @@ namespace Taxonomy_Classificaion
                 // Class-11 line.
                 final_decision = Train_ONE_Class(textfile, train11, "Class-11");
                 string[] finalAA = final_decision.Split('#');
-                // Train_ONE_Class returns an empty string when the classifier output has no '#'.
-                // Splitting that yields one element, so indexing [1] throws here, and nothing in
-                // this method catches it.
-                double finalAAA = double.Parse(finalAA[1].Trim());
+                // Train_ONE_Class returns an empty string when the classifier output has no '#'
+                // or it fails; the category then keeps -1.5, as one that was never scored.
+                double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
                 class_11_probN = finalAAA;
             }
            
@@ -1269,7 +1262,7 @@ namespace Taxonomy_Classificaion
             {
                 final_decision = Train_ONE_Class(textfile, train9, "Class-9");
                 string[] finalAA = final_decision.Split('#');
-                double finalAAA = double.Parse(finalAA[1].Trim());
+                double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
                 class_9_probN = finalAAA;
             }
             
@@ -1278,7 +1271,7 @@ namespace Taxonomy_Classificaion
             {                
                 final_decision = Train_ONE_Class(textfile, train6, "Class-6");
                 string[] finalAA = final_decision.Split('#');
-                double finalAAA = double.Parse(finalAA[1].Trim());
+                double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
                 class_6_probN = finalAAA;
             }
 
@@ -1286,7 +1279,7 @@ namespace Taxonomy_Classificaion
             {
                 final_decision = Train_ONE_Class(textfile, train10, "Class-10");
                 string[] finalAA = final_decision.Split('#');
-                double finalAAA = double.Parse(finalAA[1].Trim());
+                double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
                 class_10_probN = finalAAA;
             }
 
@@ -1294,8 +1287,8 @@ namespace Taxonomy_Classificaion
             {
 
                 // This is the combined branch. Each present feature scores its classifier, and the
-                // highest negated score wins. max_valueAA starts at -1.5, so any scored category
-                // replaces the empty max_class.
+                // highest score wins. max_valueAA starts at -1.5, so any scored category replaces
+                // the empty max_class.
                 double max_valueAA = -1.5;
                 double class_1_prob = -1.5;
                 double class_2_prob = -1.5;
@@ -1321,11 +1314,10 @@ namespace Taxonomy_Classificaion
                     //contains all features
                     string decisionA = Train_ONE_Class(textfile, train1, "Class-1");
                     string[] finalAA = decisionA.Split('#');
-                    double finalAAA = double.Parse(finalAA[1].Trim());
-                    // Scores are negated before they are compared. A classifier result of 0.8
-                    // becomes -0.8, so the lowest raw score wins here, unlike the
-                    // single-classifier branches, which keep the raw value.
-                    class_1_prob = finalAAA * -1.0;
+                    double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
+                    // Raw scores are compared, as in the single-classifier branches, so the
+                    // highest score wins.
+                    class_1_prob = finalAAA;
                     if (class_1_prob > max_valueAA)
                     {
                         max_valueAA = class_1_prob;
@@ -1350,8 +1342,8 @@ namespace Taxonomy_Classificaion
                     //contains all features
                     string decisionA = Train_ONE_Class(textfile, train2, "Class-2");
                     string[] finalAA = decisionA.Split('#');
-                    double finalAAA = double.Parse(finalAA[1].Trim());
-                    class_2_prob = finalAAA * -1.0;
+                    double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
+                    class_2_prob = finalAAA;
                     if (class_2_prob > max_valueAA)
                     {
                         max_valueAA = class_2_prob;
@@ -1369,8 +1361,8 @@ namespace Taxonomy_Classificaion
 
                     string decisionF = Train_ONE_Class(textfile, train9, "Class-9");
                     string[] finalFF = decisionF.Split('#');
-                    double finalFFF = double.Parse(finalFF[1].Trim());
-                    class_9_prob = finalFFF * -1.0;
+                    double finalFFF = finalFF.Length > 1 ? double.Parse(finalFF[1].Trim()) : -1.5;
+                    class_9_prob = finalFFF;
 
                     if (class_9_prob > max_valueAA)
                     {
@@ -1394,8 +1386,8 @@ namespace Taxonomy_Classificaion
                     //contains all features
                     string decisionA = Train_ONE_Class(textfile, train3, "Class-3");
                     string[] finalAA = decisionA.Split('#');
-                    double finalAAA = double.Parse(finalAA[1].Trim());
-                    class_3_prob = finalAAA * -1.0;
+                    double finalAAA = finalAA.Length > 1 ? double.Parse(finalAA[1].Trim()) : -1.5;
+                    class_3_prob = finalAAA;
                     if (class_3_prob > max_valueAA)
                     {
                         max_valueAA = class_3_prob;
@@ -1420,8 +1412,8 @@ namespace Taxonomy_Classificaion
                     //contains all features
                     string decisionA4 = Train_ONE_Class(textfile, train4, "Class-4");
                     string[] finalAA4 = decisionA4.Split('#');
-                    double finalAAA4 = double.Parse(finalAA4[1].Trim());
-                    class_4_prob = finalAAA4 * -1.0;
+                    double finalAAA4 = finalAA4.Length > 1 ? double.Parse(finalAA4[1].Trim()) : -1.5;
+                    class_4_prob = finalAAA4;
                     if (class_4_prob > max_valueAA)
                     {
                         max_valueAA = class_4_prob;
@@ -1431,8 +1423,8 @@ namespace Taxonomy_Classificaion
 
                     string decisionA5 = Train_ONE_Class(textfile, train5, "Class-5");
                     string[] finalAA5 = decisionA5.Split('#');
-                    double finalAAA5 = double.Parse(finalAA5[1].Trim());
-                    class_5_prob = finalAAA5 * -1.0;
+                    double finalAAA5 = finalAA5.Length > 1 ? double.Parse(finalAA5[1].Trim()) : -1.5;
+                    class_5_prob = finalAAA5;
                     if (class_5_prob > max_valueAA)
                     {
                         max_valueAA = class_5_prob;
@@ -1442,8 +1434,8 @@ namespace Taxonomy_Classificaion
 
                     string decisionA7 = Train_ONE_Class(textfile, train7, "Class-7");
                     string[] finalAA7 = decisionA7.Split('#');
-                    double finalAAA7 = double.Parse(finalAA7[1].Trim());
-                    class_7_prob = finalAAA7 * -1.0;
+                    double finalAAA7 = finalAA7.Length > 1 ? double.Parse(finalAA7[1].Trim()) : -1.5;
+                    class_7_prob = finalAAA7;
                     if (class_7_prob > max_valueAA)
                     {
                         max_valueAA = class_7_prob;
@@ -1453,8 +1445,8 @@ namespace Taxonomy_Classificaion
 
                     string decisionA8 = Train_ONE_Class(textfile, train8, "Class-8");
                     string[] finalAA8 = decisionA8.Split('#');
-                    double finalAAA8 = double.Parse(finalAA8[1].Trim());
-                    class_8_prob = finalAAA8 * -1.0;
+                    double finalAAA8 = finalAA8.Length > 1 ? double.Parse(finalAA8[1].Trim()) : -1.5;
+                    class_8_prob = finalAAA8;
                     if (class_8_prob > max_valueAA)
                     {
                         max_valueAA = class_8_prob;
@@ -1480,8 +1472,8 @@ namespace Taxonomy_Classificaion
             {
                 final_decision = "Class-12 # 1.0";
             }
-            // The per-category report lists the N values. These are raw scores for single-branch
-            // results and negated scores for the combined branch.
+            // The per-category report lists the N values, the raw scores of the classifiers that
+            // ran.
             string max_and_other_class_values = "\n Class-1 (Functionality & Behavior) = " + class_1_probN
                                                 + "\n Class-2 (Concepts) = " + class_2_probN
                                                 + "\n Class-3 (Directives) = " + class_3_probN

@@ -21,5 +21,6 @@ public class Accord_svm_Tests
         Assert.InRange(double.Parse(first[1]), 0.5, 1.0);
         Assert.Equal("-1", second[0]);
         Assert.InRange(double.Parse(second[1]), 0.0, 0.5);
+        Assert.Throws<FileNotFoundException>(() => new Accord_svm().Classification_Test(folder + "/train.txt", folder + "/missing.txt"));
     }
 }

@@ -135,8 +135,8 @@ public class Form1_Jobs_Tests
         driver.Click("eXTRACTALLFEATURESToolStripMenuItem");
         driver.Click("sVMTRAININGToolStripMenuItem");
         Assert.Contains("\n CLASSIFICATION SCORE \n\r", driver.Result);
-        Assert.Matches("Finally Identified Class and Classification Probability => Class-[0-9]+#", driver.Result);
-        Assert.Matches("Class-1 \\(Functionality & Behavior\\) = -0\\.[0-9]+", driver.Result);
+        Assert.Matches("Finally Identified Class and Classification Probability => Class-1#0\\.[0-9]+", driver.Result);
+        Assert.Matches("Class-1 \\(Functionality & Behavior\\) = 0\\.[0-9]+", driver.Result);
 
         driver.Input = Reference_Paragraph;
         driver.Click("eXTRACTALLFEATURESToolStripMenuItem");

@@ -80,6 +80,32 @@ public class Training_Rules_Tests
     }
 
     [Fact]
+    public void One_VS_All_for_Single_Text_picks_the_highest_score_and_leaves_a_failed_classifier_unscored()
+    {
+        string likely = folder + "/likely.txt";
+        string unlikely = folder + "/unlikely.txt";
+        File.WriteAllLines(likely, new[] { Row("1", 0, 3, 1, 2), Row("1", 0, 4, 1, 2), Row("-1"), Row("-1", 5, 1) });
+        File.WriteAllLines(unlikely, new[] { Row("1", 5, 3), Row("1", 5, 4), Row("-1", 0, 3, 1, 2), Row("-1", 0, 4, 1, 1) });
+        File.WriteAllText(folder + "/text.txt", Row("+1", 0, 3, 1, 2));
+        var classifier = new One_Vs_All_Classifier();
+
+        string report = classifier.One_VS_All_for_Single_Text(folder + "/text.txt", likely, unlikely, "", "", "", "", "", "", "", "", "");
+        double first = Score(report, "Class-1 (Functionality & Behavior)");
+        double second = Score(report, "Class-2 (Concepts)");
+        Assert.InRange(second, 0.0, first);
+        Assert.Contains("Probability => Class-1#" + first + "\n", report);
+
+        report = classifier.One_VS_All_for_Single_Text(folder + "/text.txt", folder + "/missing.txt", likely, "", "", "", "", "", "", "", "", "");
+        Assert.Equal(-1.5, Score(report, "Class-1 (Functionality & Behavior)"));
+        Assert.Contains("Probability => Class-2#" + Score(report, "Class-2 (Concepts)") + "\n", report);
+    }
+
+    static double Score(string report, string class_name)
+    {
+        return double.Parse(report.Split('\n').Single(line => line.StartsWith(" " + class_name + " = ")).Split('=')[1]);
+    }
+
+    [Fact]
     public void One_VS_All_for_Single_Text_calls_a_text_with_no_routing_feature_non_information()
     {
         File.WriteAllText(folder + "/text.txt", Row("+1", 10, 4));

@@ -34,8 +34,8 @@ namespace Taxonomy_Classificaion
             string corpus_index = Project_Folder + "/Python_Final_Indexes/";
             // Same values as in the feature extraction handlers, so this view runs with the
             // settings used for the features.
-            int minimum_keysentences = 30;
-            int minimum_keyphrases = 513;
+            int word_window_size = 30;
+            int corpus_size = 513;
             // The text goes in untrimmed and without the length check that the extraction handlers
             // apply.
             string MYTEXT = textBox1.Text;
@@ -44,7 +44,7 @@ namespace Taxonomy_Classificaion
 
             //call keyphrase generator function
             string KeyPHRASES = Keyphrase.Extract_All_Keyphrases(MYTEXT, stop_list_1, stop_list_2, verb_list, python_glossary,
-                version_control_kt, python_directives, minimum_keysentences, minimum_keyphrases, corpus_index);
+                version_control_kt, python_directives, word_window_size, corpus_size, corpus_index);
 
             // Replaces any earlier output in the result box.
             richTextBox1.Text = KeyPHRASES;
@@ -101,15 +101,14 @@ namespace Taxonomy_Classificaion
                 string python_directives = Project_Folder + "/Resources/Python_Directives.txt";
 
 
-                // Same index folder as the keyphrase handler, passed under a different name.
-                string CORPUS_FILE = Project_Folder + "/Python_Final_Indexes/";
-                int minimum_keysentences = 30;
-                int minimum_keyphrases = 513;
+                string corpus_index = Project_Folder + "/Python_Final_Indexes/";
+                int word_window_size = 30;
+                int corpus_size = 513;
 
                 //*************************************************
                 Feature_Extraction FE = new Feature_Extraction();
                 FE.Extract_all_Features(InputTextFile, MLfile, stop_list_1, stop_list_2, verb_list, python_glossary, version_control_kt, python_directives,
-                    minimum_keysentences, minimum_keyphrases, CORPUS_FILE);
+                    word_window_size, corpus_size, corpus_index);
 
 
 
@@ -277,14 +276,14 @@ namespace Taxonomy_Classificaion
                 string python_directives = Project_Folder + "/Resources/Python_Directives.txt";
 
 
-                string CORPUS_FILE = Project_Folder + "/Python_Final_Indexes/";
-                int minimum_keysentences = 30;
-                int minimum_keyphrases = 513;
+                string corpus_index = Project_Folder + "/Python_Final_Indexes/";
+                int word_window_size = 30;
+                int corpus_size = 513;
 
                 //*************************************************
                 Feature_Extraction FE = new Feature_Extraction();
                 FE.Extract_all_Features(InputTextFile, MLfile, stop_list_1, stop_list_2, verb_list, python_glossary, version_control_kt, python_directives,
-                    minimum_keysentences, minimum_keyphrases, CORPUS_FILE);
+                    word_window_size, corpus_size, corpus_index);
 
 
 
@@ -320,24 +319,22 @@ namespace Taxonomy_Classificaion
             One_Vs_All_Classifier classifier = new One_Vs_All_Classifier();
 
             //PREPROCESS DATA
-            string infile = Project_Folder + "/Training_Set/Converted_Basic_Data/class_1.txt";
-            // Variable suffixes run one behind the class numbers: infile holds class_1, infile1
-            // holds class_2, and so on up to infile10 holding class_11.
-            string infile1 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_2.txt";
-            string infile2 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_3.txt";
-            string infile3 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_4.txt";
-            string infile4 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_5.txt";
-            string infile5 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_6.txt";
-            string infile6 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_7.txt";
-            string infile7 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_8.txt";
-            string infile8 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_9.txt";
-            string infile9 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_10.txt";
-            string infile10 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_11.txt";
+            string infile1 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_1.txt";
+            string infile2 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_2.txt";
+            string infile3 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_3.txt";
+            string infile4 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_4.txt";
+            string infile5 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_5.txt";
+            string infile6 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_6.txt";
+            string infile7 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_7.txt";
+            string infile8 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_8.txt";
+            string infile9 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_9.txt";
+            string infile10 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_10.txt";
+            string infile11 = Project_Folder + "/Training_Set/Converted_Basic_Data/class_11.txt";
 
             string output_folder = Project_Folder + "/Training_Set/Converted_Data";
 
             //clean training set
-            classifier.Clean_training_set(infile, infile1, infile2, infile3, infile4, infile5, infile6, infile7, infile8, infile9, infile10, output_folder);
+            classifier.Clean_training_set(infile1, infile2, infile3, infile4, infile5, infile6, infile7, infile8, infile9, infile10, infile11, output_folder);
 
 
 

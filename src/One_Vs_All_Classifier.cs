@@ -77,7 +77,6 @@ namespace Taxonomy_Classificaion
 
                 if (temp_taxo_sen.Contains("#"))
                 {
-                    string[] temp_array = temp_taxo_sen.Split('#');
                     temp_feature = "" + Word_Counter(temp_taxo_sen);
                 }
 
@@ -96,7 +95,6 @@ namespace Taxonomy_Classificaion
                 }
                 else
                 {
-                    string[] temp_array = temp_taxo_sen2.Split('#');
                     temp_feature2 = "" + Word_Counter(temp_taxo_sen2);
                 }
 
@@ -112,7 +110,6 @@ namespace Taxonomy_Classificaion
                 }
                 else
                 {
-                    string[] temp_array = temp_taxo_sen3.Split('#');
                     temp_feature3 = "" + Word_Counter(temp_taxo_sen3);
                 }
 
@@ -128,7 +125,6 @@ namespace Taxonomy_Classificaion
                 }
                 else
                 {
-                    string[] temp_array = temp_taxo_sen4.Split('#');
                     temp_feature4 = "" + Word_Counter(temp_taxo_sen4);                   
                 }
 
@@ -162,7 +158,6 @@ namespace Taxonomy_Classificaion
                 }
                 else
                 {
-                    string[] temp_array = temp_taxo_sen6.Split('#');
                     temp_feature6 = "" + Word_Counter(temp_taxo_sen6);
                 }
 
@@ -1198,9 +1193,9 @@ namespace Taxonomy_Classificaion
 
         /// <summary>
         /// Routes one feature file to a single classifier or a group of them. The checks run in a
-        /// fixed order (reference, then field 2, then code, then field 4, then the combined
-        /// branch), and only the first match is used. Reordering these checks changes which
-        /// category wins when several features are non-zero.
+        /// fixed order (references, then code examples, then control flow, then environment, then
+        /// the combined branch), and only the first match is used. Reordering these checks changes
+        /// which category wins when several features are non-zero.
         /// </summary>
         public string One_VS_All_for_Single_Text(string textfile, string train1, string train2,
                                           string train3, string train4, string train5, 
@@ -1215,20 +1210,20 @@ namespace Taxonomy_Classificaion
             string data_text = my_functions.Read_File_to_String(textfile);
             string[] my_array = data_text.Split(',');
 
-            // Field 4 is read as control_flow and field 5 as quality. The order is crossed against
-            // the names, so the indexes must stay as written to match the column layout built by
-            // Convert_data_for_classification.
+            // Each field is named for the category it routes to. Fields 0 to 5 are the word counts
+            // of the task, concept, coding element, glossary, version control and directive
+            // keyphrases, as Convert_data_for_classification lays them out.
             double functionality = double.Parse(my_array[0].Trim());
             double concepts = double.Parse(my_array[1].Trim());            
-            double non_func = double.Parse(my_array[2].Trim());
+            double code_examples = double.Parse(my_array[2].Trim());
             double purpose = double.Parse(my_array[3].Trim());
-            double quality = double.Parse(my_array[5].Trim());
-            double control_flow = double.Parse(my_array[4].Trim());
+            double directives = double.Parse(my_array[5].Trim());
+            double environment = double.Parse(my_array[4].Trim());
                        
             // Fields 24 and 25 are the last two feature columns. The input line needs at least 26
             // comma-separated values, or this throws.
             double ref_feature = double.Parse(my_array[24].Trim());
-            double code_feature = double.Parse(my_array[25].Trim());
+            double control_flow = double.Parse(my_array[25].Trim());
 
             // -1.5 lies below any real result and marks a category that was never scored. The
             // report prints it unchanged for those categories.
@@ -1257,8 +1252,8 @@ namespace Taxonomy_Classificaion
                 class_11_probN = finalAAA;
             }
            
-            else if (non_func > ((functionality + 0.1) / 2) && non_func > ((concepts + 0.1) / 2)
-                    && code_feature == 0)
+            else if (code_examples > ((functionality + 0.1) / 2) && code_examples > ((concepts + 0.1) / 2)
+                    && control_flow == 0)
             {
                 final_decision = Train_ONE_Class(textfile, train9, "Class-9");
                 string[] finalAA = final_decision.Split('#');
@@ -1267,7 +1262,7 @@ namespace Taxonomy_Classificaion
             }
             
 
-            else if (code_feature > 0)
+            else if (control_flow > 0)
             {                
                 final_decision = Train_ONE_Class(textfile, train6, "Class-6");
                 string[] finalAA = final_decision.Split('#');
@@ -1275,7 +1270,7 @@ namespace Taxonomy_Classificaion
                 class_6_probN = finalAAA;
             }
 
-            else if (control_flow > 0)
+            else if (environment > 0)
             {
                 final_decision = Train_ONE_Class(textfile, train10, "Class-10");
                 string[] finalAA = final_decision.Split('#');
@@ -1353,10 +1348,10 @@ namespace Taxonomy_Classificaion
 
                 }
 
-                //3) Non Functional Information
+                //3) Code Examples
 
                 
-                if ((non_func > 0) && (class_9_probN== -1.5))
+                if ((code_examples > 0) && (class_9_probN== -1.5))
                 {
 
                     string decisionF = Train_ONE_Class(textfile, train9, "Class-9");
@@ -1373,10 +1368,10 @@ namespace Taxonomy_Classificaion
 
                 }
                 
-                //4) Quality Attributes
+                //4) Directives
 
                 
-                if (quality == 0)
+                if (directives == 0)
                 {
                     //Not contains the feature
                     class_3_prob = -1.5;
@@ -1467,8 +1462,8 @@ namespace Taxonomy_Classificaion
             // If every routing feature is zero, the result is forced to Class-12 and overrides any
             // earlier decision. The text "Class-12 # 1.0" has spaces around '#', unlike the other
             // results.
-            if ((functionality == 0) && (concepts == 0) && (non_func == 0) && (quality == 0)
-                        && (purpose == 0) && (control_flow == 0) && (ref_feature == 0) && (code_feature == 0))
+            if ((functionality == 0) && (concepts == 0) && (code_examples == 0) && (directives == 0)
+                        && (purpose == 0) && (environment == 0) && (ref_feature == 0) && (control_flow == 0))
             {
                 final_decision = "Class-12 # 1.0";
             }

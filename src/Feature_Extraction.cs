@@ -119,14 +119,13 @@ namespace Taxonomy_Classificaion
             // position in AllSentences.
             string[][] Dependencies = new string[Sentences.Count][];
             List<string> Dependency_List = new List<string>();
-            List<string> Normalized_Dependency_List = new List<string>();
+            List<string> Lemmatized_POS_List = new List<string>();
 
             string[] Task_Outfile_Res = new string[Sentences.Count];
             string[] PH_Outfile_Res = new string[Sentences.Count];
             string[] Glossary_PH_Outfile_Res = new string[Sentences.Count];
             string[] Version_OutFile_Res = new string[Sentences.Count];
-            string[] Reference_Keyphrases = new string[Sentences.Count];
-            string[] Content_Flow_Keyphrases = new string[Sentences.Count];
+            string[] Directive_OutFile_Res = new string[Sentences.Count];
 
             //******************defining all the coding concepts
 
@@ -139,10 +138,10 @@ namespace Taxonomy_Classificaion
             CE_Extraction objCodingElementExtraction = new CE_Extraction();
             // The CE result is accepted only when it is longer than 4 characters; otherwise the
             // field later becomes "Z". It is computed once for the whole text, not per sentence.
-            string detected_coding_bean_type = objCodingElementExtraction.Extract_CE(Given_Text);
-            if (detected_coding_bean_type.Length > 4)
+            string detected_coding_elements = objCodingElementExtraction.Extract_CE(Given_Text);
+            if (detected_coding_elements.Length > 4)
             {
-                ALL_CE_based_keyphrases = detected_coding_bean_type;
+                ALL_CE_based_keyphrases = detected_coding_elements;
             }
             //**********************************
 
@@ -157,11 +156,11 @@ namespace Taxonomy_Classificaion
                 string curr_sent_based_version_term_phrases = "";
                 string Curr_sent_based_directive_term_phrases = "";
 
-                List<string> curr_concept_len = new List<string>();
+                List<string> Glossary_terms = new List<string>();
                 // Glossary, version and directive terms are looked up once per sentence. The same
                 // lists are then merged inside the phrase loop below, and the Updated_*
                 // dictionaries keep each term from being added more than once per sentence.
-                curr_concept_len = objglossaryterms.Extract_Glossary_terms(Glossary_Term_File, Sentence);
+                Glossary_terms = objglossaryterms.Extract_Glossary_terms(Glossary_Term_File, Sentence);
 
                 List<string> Version_terms = new List<string>();
                 Version_terms = objglossaryterms.Extract_Glossary_terms(Version_Control_stmt_File, Sentence);         
@@ -192,7 +191,7 @@ namespace Taxonomy_Classificaion
                 }
                 // This uses the original-case sentence. Lower-casing happens only afterwards, so
                 // POS tagging and everything below see lower-case text.
-                Normalized_Dependency_List.Add(objNLP.Extract_POS_with_Lemmantized_wds(Sentence));
+                Lemmatized_POS_List.Add(objNLP.Extract_POS_with_Lemmantized_wds(Sentence));
                 Sentence = Sentence.ToLower();
                 java.util.ArrayList POS_List = objNLP.Extract_All_POS_Tags(Sentence);
 
@@ -335,11 +334,11 @@ namespace Taxonomy_Classificaion
                     // Glossary, version and directive merging sits inside the segment loop. Its
                     // result does not depend on the segment, and the Updated_* dictionaries make
                     // repeat passes add nothing.
-                    if (curr_concept_len.Count > 0)
+                    if (Glossary_terms.Count > 0)
                     {
-                        for (int count4 = 0; count4 < curr_concept_len.Count; count4++)
+                        for (int count4 = 0; count4 < Glossary_terms.Count; count4++)
                         {
-                            string sample = curr_concept_len[count4];
+                            string sample = Glossary_terms[count4];
                             if (!Updated_Glossary_terms_dic.ContainsKey(sample))
                             {
                                 curr_sent_based_Glossary_term_phrases = curr_sent_based_Glossary_term_phrases + "\t" + sample;
@@ -397,34 +396,32 @@ namespace Taxonomy_Classificaion
                     PH_Outfile_Res[count] = "Z";
                 }
 
-                // The glossary string is stored in Version_OutFile_Res, the version string in
-                // Reference_Keyphrases and the directive string in Content_Flow_Keyphrases. These
-                // per-sentence arrays are not read again inside this method.
+                // These per-sentence arrays are not read again inside this method.
                 if (curr_sent_based_Glossary_term_phrases.Trim().Length > 0)
                 {
-                    Version_OutFile_Res[count] = curr_sent_based_Glossary_term_phrases;
+                    Glossary_PH_Outfile_Res[count] = curr_sent_based_Glossary_term_phrases;
                 }
                 else
                 { 
-                    Version_OutFile_Res[count] = "Z"; 
+                    Glossary_PH_Outfile_Res[count] = "Z"; 
                 }
 
                 if (curr_sent_based_version_term_phrases.Trim().Length > 0)
                 {
-                    Reference_Keyphrases[count] = curr_sent_based_version_term_phrases;
+                    Version_OutFile_Res[count] = curr_sent_based_version_term_phrases;
                 }
                 else
                 {
-                    Reference_Keyphrases[count] = "Z";
+                    Version_OutFile_Res[count] = "Z";
                 }
 
                 if (Curr_sent_based_directive_term_phrases.Trim().Length > 0)
                 {
-                    Content_Flow_Keyphrases[count] = Curr_sent_based_directive_term_phrases;
+                    Directive_OutFile_Res[count] = Curr_sent_based_directive_term_phrases;
                 }
                 else
                 {
-                    Content_Flow_Keyphrases[count] = "Z";                   
+                    Directive_OutFile_Res[count] = "Z";                   
                 }
 
             }
@@ -593,12 +590,12 @@ namespace Taxonomy_Classificaion
 
             Entropy objentropyofKeyphrases = new Entropy();
             
-            double risk_task = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_task_Basedkeyphrases, npmi_score_dic);
-            double risk_pattern = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_concepts_based_keyphrases, npmi_score_dic);
-            double risk_ce = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_CE_based_keyphrases, npmi_score_dic);
-            double risk_glossary_term = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Glossary_Terms_based_keyphrases, npmi_score_dic);
-            double risk_version = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Version_Terms_based_keyphrases, npmi_score_dic);
-            double risk_directive = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Directive_Terms_based_keyphrases, npmi_score_dic);
+            double entropy_task = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_task_Basedkeyphrases, npmi_score_dic);
+            double entropy_concept = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_concepts_based_keyphrases, npmi_score_dic);
+            double entropy_ce = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_CE_based_keyphrases, npmi_score_dic);
+            double entropy_glossary_term = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Glossary_Terms_based_keyphrases, npmi_score_dic);
+            double entropy_version = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Version_Terms_based_keyphrases, npmi_score_dic);
+            double entropy_directive = objentropyofKeyphrases.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ALL_Directive_Terms_based_keyphrases, npmi_score_dic);
             //***********************************
 
 
@@ -611,7 +608,7 @@ namespace Taxonomy_Classificaion
             // 0.
             int number_of_clusters = Major_Sent_Topics.Count;
             double topic_wise_task_coverage = 0;
-            double topic_wise_pattern_coverage = 0;
+            double topic_wise_concept_coverage = 0;
             double topic_wise_ce_coverage = 0;
             double topic_wise_glossary_term_coverage = 0;
             double topic_wise_version_coverage = 0;
@@ -620,7 +617,7 @@ namespace Taxonomy_Classificaion
             if (number_of_clusters > 0)
             {
                 topic_wise_task_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_task_Basedkeyphrases);
-                topic_wise_pattern_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_concepts_based_keyphrases);
+                topic_wise_concept_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_concepts_based_keyphrases);
                 topic_wise_ce_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_CE_based_keyphrases);
                 topic_wise_glossary_term_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_Glossary_Terms_based_keyphrases);
                 topic_wise_version_coverage = Topic_wise_Keyphrase_Coverage(extracted_major_main_topics, ALL_Version_Terms_based_keyphrases);
@@ -631,7 +628,7 @@ namespace Taxonomy_Classificaion
 
             //***********************
             int dependancy_present_Task = dependancy_count(ALL_task_Basedkeyphrases, ALL_concepts_based_keyphrases, ALL_CE_based_keyphrases, ALL_Glossary_Terms_based_keyphrases, ALL_Version_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
-            int dependancy_present_pattern = dependancy_count(ALL_concepts_based_keyphrases, ALL_task_Basedkeyphrases,  ALL_CE_based_keyphrases, ALL_Glossary_Terms_based_keyphrases, ALL_Version_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
+            int dependancy_present_concept = dependancy_count(ALL_concepts_based_keyphrases, ALL_task_Basedkeyphrases,  ALL_CE_based_keyphrases, ALL_Glossary_Terms_based_keyphrases, ALL_Version_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
             int dependancy_present_CE = dependancy_count(ALL_CE_based_keyphrases, ALL_task_Basedkeyphrases, ALL_concepts_based_keyphrases, ALL_Glossary_Terms_based_keyphrases, ALL_Version_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
             int dependancy_present_glossary_term = dependancy_count(ALL_Glossary_Terms_based_keyphrases, ALL_task_Basedkeyphrases, ALL_concepts_based_keyphrases, ALL_CE_based_keyphrases, ALL_Version_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
             int dependancy_present_version = dependancy_count(ALL_Version_Terms_based_keyphrases, ALL_task_Basedkeyphrases, ALL_concepts_based_keyphrases, ALL_CE_based_keyphrases, ALL_Glossary_Terms_based_keyphrases, ALL_Directive_Terms_based_keyphrases, Overall_deps_dic);
@@ -650,13 +647,13 @@ namespace Taxonomy_Classificaion
             // reads. Change all four groups together if one is reordered.
             string final_string_ret = ALL_task_Basedkeyphrases + "$" + ALL_concepts_based_keyphrases + "$" + ALL_CE_based_keyphrases + "$" + ALL_Glossary_Terms_based_keyphrases + "$" + ALL_Version_Terms_based_keyphrases + "$" + ALL_Directive_Terms_based_keyphrases;
 
-            string risk_temp_ret = risk_task + "$" + risk_pattern + "$" + risk_ce + "$" + risk_glossary_term + "$"+ risk_version + "$" + risk_directive;
+            string entropy_temp_ret = entropy_task + "$" + entropy_concept + "$" + entropy_ce + "$" + entropy_glossary_term + "$"+ entropy_version + "$" + entropy_directive;
 
-            string extracted_topic_coverage = topic_wise_task_coverage + "$" + topic_wise_pattern_coverage + "$" + topic_wise_ce_coverage + "$" + topic_wise_glossary_term_coverage + "$" + topic_wise_version_coverage + "$" + topic_wise_directive_coverage;
+            string extracted_topic_coverage = topic_wise_task_coverage + "$" + topic_wise_concept_coverage + "$" + topic_wise_ce_coverage + "$" + topic_wise_glossary_term_coverage + "$" + topic_wise_version_coverage + "$" + topic_wise_directive_coverage;
 
-            string extracted_dependency_based_keyphrases = dependancy_present_Task + "$" + dependancy_present_pattern + "$" + dependancy_present_CE + "$" + dependancy_present_glossary_term + "$" + dependancy_present_version + "$" + dependancy_present_directive;
+            string extracted_dependency_based_keyphrases = dependancy_present_Task + "$" + dependancy_present_concept + "$" + dependancy_present_CE + "$" + dependancy_present_glossary_term + "$" + dependancy_present_version + "$" + dependancy_present_directive;
 
-            string final_ret_string = final_string_ret + "$" + risk_temp_ret + "$" + extracted_topic_coverage + "$" + extracted_dependency_based_keyphrases + "$" + ref_keywords_present.ToString() + "$" + flow_keywords_present.ToString();
+            string final_ret_string = final_string_ret + "$" + entropy_temp_ret + "$" + extracted_topic_coverage + "$" + extracted_dependency_based_keyphrases + "$" + ref_keywords_present.ToString() + "$" + flow_keywords_present.ToString();
 
             return final_ret_string;
         }
@@ -1379,9 +1376,9 @@ namespace Taxonomy_Classificaion
             string ret_value = "";
             NLP_Operations objnlpoperations = new NLP_Operations();
 
-            java.util.ArrayList all_sents = new java.util.ArrayList();
+            java.util.ArrayList all_words = new java.util.ArrayList();
 
-            all_sents = objnlpoperations.Sentence_Lemmantizer(given_text);
+            all_words = objnlpoperations.Sentence_Lemmantizer(given_text);
 
             Basic_Functions objfunction = new Basic_Functions();
             Dictionary<string, int> Stopwords_dic = new Dictionary<string, int>();
@@ -1389,9 +1386,9 @@ namespace Taxonomy_Classificaion
             // Temp_lemma_str starts with a space and holds only non-stopword lemmas. A phrase
             // survives only if its words appear contiguously in that reduced text.
             string Temp_lemma_str = "";
-            for (int count = 0; count < all_sents.size(); count++)
+            for (int count = 0; count < all_words.size(); count++)
             {
-                string curr_word = ((object)all_sents.get(count)).ToString().Trim().ToLower();
+                string curr_word = ((object)all_words.get(count)).ToString().Trim().ToLower();
                 if (!Stopwords_dic.ContainsKey(curr_word))
                 {
                     Temp_lemma_str = Temp_lemma_str + " " + curr_word;

@@ -215,7 +215,7 @@ namespace Taxonomy_Classificaion
         /// <returns></returns>
         public List<string> Read_File_to_List(string Filename1)
         {
-            List<string> Return_Dictionary = new List<string>();
+            List<string> Return_List = new List<string>();
             try
             {
                 string line = "";
@@ -230,7 +230,7 @@ namespace Taxonomy_Classificaion
                     // stored lowercased.
                     if (Line_After.Length > 2)
                     {
-                        Return_Dictionary.Add(Line_After);
+                        Return_List.Add(Line_After);
                     }
 
 
@@ -243,7 +243,7 @@ namespace Taxonomy_Classificaion
 
             }
 
-            return Return_Dictionary;
+            return Return_List;
         }
 
 

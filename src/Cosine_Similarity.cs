@@ -17,7 +17,7 @@ namespace Taxonomy_Classificaion
             string[] b = Text2.Split(' ');
 
             Dictionary<string, values> map1 = new Dictionary<string, values>();
-            List<string> List_WordPairs = new List<string>();
+            List<string> List_Words = new List<string>();
 
 
             //TF1
@@ -38,9 +38,9 @@ namespace Taxonomy_Classificaion
                     {
                         values l = new values(1, 0);
                         map1.Add(x, l);
-                        // List_WordPairs keeps the first-seen order of distinct tokens across both
+                        // List_Words keeps the first-seen order of distinct tokens across both
                         // texts, used for the dot product loop.
-                        List_WordPairs.Add(x);
+                        List_Words.Add(x);
                     }
                 }
             }
@@ -63,7 +63,7 @@ namespace Taxonomy_Classificaion
                     {
                         values l = new values(0, 1);
                         map1.Add(x, l);
-                        List_WordPairs.Add(x);
+                        List_Words.Add(x);
                     }
                 }
             }
@@ -71,9 +71,9 @@ namespace Taxonomy_Classificaion
             double Upper_ab = 0;
             double lower_a = 0;
             double lower_b = 0;
-            for (int i = 0; i < List_WordPairs.Count; i++)
+            for (int i = 0; i < List_Words.Count; i++)
             {
-                values attribute = map1[List_WordPairs[i]];
+                values attribute = map1[List_Words[i]];
 
                 double num1 = attribute.val1;
                 double num2 = attribute.val2;

@@ -62,7 +62,7 @@ namespace Taxonomy_Classificaion
                 NLP_Operations np = new NLP_Operations();
                 Dictionary<string, int> Entropy_Words = new Dictionary<string, int>();
             
-                List<string> list_wordpairs = new List<string>();
+                List<string> list_words = new List<string>();
 
                 ArrayList al = np.Sentence_Lemmantizer_additional_cleaning(Given_Text);
                 for (int i = 0; i < al.size(); i++)
@@ -71,7 +71,7 @@ namespace Taxonomy_Classificaion
                     if (!Entropy_Words.ContainsKey(original_x))
                     {
                         Entropy_Words.Add(original_x, 1);
-                        list_wordpairs.Add(original_x);
+                        list_words.Add(original_x);
 
 
                     }
@@ -80,10 +80,10 @@ namespace Taxonomy_Classificaion
 
 
                 // we need to generate the text graph matrix
-                double[,] MAT = new double[list_wordpairs.Count, list_wordpairs.Count];
-                for (int i = 0; i < list_wordpairs.Count; i++)
+                double[,] MAT = new double[list_words.Count, list_words.Count];
+                for (int i = 0; i < list_words.Count; i++)
                 {
-                    for (int j = 0; j < list_wordpairs.Count; j++)
+                    for (int j = 0; j < list_words.Count; j++)
                     {
                         MAT[i, j] = 0.0;
                     }
@@ -91,12 +91,12 @@ namespace Taxonomy_Classificaion
 
 
                 //Build the labelled text graph
-                for (int i = 0; i < list_wordpairs.Count; i++)
+                for (int i = 0; i < list_words.Count; i++)
                 {
-                    string a = list_wordpairs[i];
-                    for (int j = 0; j < list_wordpairs.Count; j++)
+                    string a = list_words[i];
+                    for (int j = 0; j < list_words.Count; j++)
                     {
-                        string b = list_wordpairs[j];
+                        string b = list_words[j];
                         if (!(i == j))
                         {
                             // Edge weights come from an "a#b" keyed map and are directional, so
@@ -118,7 +118,7 @@ namespace Taxonomy_Classificaion
 
                 }
 
-                original_entropy=calculateShannonEntropy(MAT, list_wordpairs.Count);
+                original_entropy=calculateShannonEntropy(MAT, list_words.Count);
 
                 // we need to extract key phrases from the keyphrases string
 
@@ -153,9 +153,9 @@ namespace Taxonomy_Classificaion
                 {
                     if (Entropy_Words.ContainsKey(Keyphrase_List[i]))
                     {
-                        // Entropy_Words holds exactly the entries of list_wordpairs, so IndexOf
+                        // Entropy_Words holds exactly the entries of list_words, so IndexOf
                         // never returns -1 here.
-                        int val = list_wordpairs.IndexOf(Keyphrase_List[i]);
+                        int val = list_words.IndexOf(Keyphrase_List[i]);
                         list_index.Add(val);
                     }
                 }
@@ -166,9 +166,9 @@ namespace Taxonomy_Classificaion
                 for (int p = 0; p < list_index.Count; p++)
                 {
                     int val = list_index[p];
-                    for (int i = 0; i < list_wordpairs.Count; i++)
+                    for (int i = 0; i < list_words.Count; i++)
                     {
-                        for (int j = 0; j < list_wordpairs.Count; j++)
+                        for (int j = 0; j < list_words.Count; j++)
                         {
                             // Zeroing the whole row and column removes the keyphrase node and
                             // every edge touching it.
@@ -181,7 +181,7 @@ namespace Taxonomy_Classificaion
                     }
                 }
 
-                After_entropy=calculateShannonEntropy(MAT, list_wordpairs.Count);
+                After_entropy=calculateShannonEntropy(MAT, list_words.Count);
 
                 entropy_difference = original_entropy - After_entropy;
                 // Only the size of the change is reported, not whether removing keyphrases raised

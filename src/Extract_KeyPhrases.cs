@@ -112,14 +112,14 @@ namespace Taxonomy_Classificaion
                 /*
                  * Extract the sentence dependency parser terms
                  */
-                ArrayList Sentence_List = NLP_Fn.Dependency_Parser(Sentence);
+                ArrayList Sentence_Dependency_List = NLP_Fn.Dependency_Parser(Sentence);
 
                 // get an array of dependencies only for topic modeling
-                Depedency_arrList_array_Given_Sentences[i] = new string[Sentence_List.size()];
+                Depedency_arrList_array_Given_Sentences[i] = new string[Sentence_Dependency_List.size()];
                 List<string> HelpinArray = new List<string>();
 
                 int k = 0;
-                foreach (string item in Sentence_List)
+                foreach (string item in Sentence_Dependency_List)
                 {
                     Depedency_arrList_array_Given_Sentences[i][k] = item;
                     k++;
@@ -810,7 +810,7 @@ namespace Taxonomy_Classificaion
             }
 
             Array.Sort(len_freq);
-            int mean = 0;
+            int median = 0;
             if (len_freq.Length > 0)
             {
                 if ((len_freq.Length) % 2 == 0)
@@ -819,12 +819,12 @@ namespace Taxonomy_Classificaion
                     // This is the median cluster size, computed with integer division. Example:
                     // sizes 2, 3, 5, 8 give (3+5)/2 = 4. With no clusters it stays 0 and the loop
                     // below adds nothing.
-                    mean = (len_freq[index_cal - 1] + len_freq[index_cal]) / 2;
+                    median = (len_freq[index_cal - 1] + len_freq[index_cal]) / 2;
                 }
                 else
                 {
                     int index_cal = len_freq.Length / 2;
-                    mean = len_freq[index_cal];
+                    median = len_freq[index_cal];
                 }
             }
                 
@@ -834,7 +834,7 @@ namespace Taxonomy_Classificaion
                 string[] words = local_text.Split('\t');
                 // Clusters at least as large as the median are kept. Example: with a median of 4,
                 // clusters of sizes 5 and 8 are joined into the topic text.
-                if (words.Length >= mean)
+                if (words.Length >= median)
                 {
                     foreach(string word in words)
                     {
@@ -859,8 +859,8 @@ namespace Taxonomy_Classificaion
             if (keyphrases.Length > 4)
             {
                 // Phrases are joined by '#', so the separators become spaces before comparison.
-                string sent_without_cahr = keyphrases.Replace("#", " ");
-                Sim_Score = obj_CS.Cosine_Similarity_Score(extracted_major_topics, sent_without_cahr);
+                string sent_without_char = keyphrases.Replace("#", " ");
+                Sim_Score = obj_CS.Cosine_Similarity_Score(extracted_major_topics, sent_without_char);
             }
             return Sim_Score;
         }
@@ -947,26 +947,26 @@ namespace Taxonomy_Classificaion
              * Get some patterns
              */
             char[] Sent_Arr = Sentence1.ToCharArray();
-            string str_rem_chealicters = "";
+            string str_rem_characters = "";
             for (int i = 0; i < Sent_Arr.Length; i++)
             {
                 if ((Sent_Arr[i] == '_') || (java.lang.Character.isLetterOrDigit(Sent_Arr[i])) || (java.lang.Character.isSpaceChar(Sent_Arr[i])))
                 {
-                    str_rem_chealicters = str_rem_chealicters + Sent_Arr[i];
+                    str_rem_characters = str_rem_characters + Sent_Arr[i];
                 }
                 if ((Sent_Arr[i] == '-') || (Sent_Arr[i] == '.') || (Sent_Arr[i] == '`') || (Sent_Arr[i] == ':') || (Sent_Arr[i] == ',') || (Sent_Arr[i] == '\'') || (Sent_Arr[i] == '"') || (Sent_Arr[i] == ')') || (Sent_Arr[i] == '(') || (Sent_Arr[i] == ']') || (Sent_Arr[i] == '['))
                 {
                     // Listed punctuation becomes a spaced " Z " boundary. Any other character that
                     // is not a letter, digit, '_' or space is dropped without a space, so adjacent
                     // parts merge, e.g. "a/b" becomes "ab".
-                    str_rem_chealicters = str_rem_chealicters + " Z ";
+                    str_rem_characters = str_rem_characters + " Z ";
                 }
             }
             /**
              * Do Lemmantization 
              */
             NLP_Operations obj_NLP = new NLP_Operations();
-            ArrayList sequence_formation_after_lem = obj_NLP.Sentence_Lemmantizer(str_rem_chealicters);
+            ArrayList sequence_formation_after_lem = obj_NLP.Sentence_Lemmantizer(str_rem_characters);
             string Temp_string = "";
             for (int i = 0; i < sequence_formation_after_lem.size(); i++)
             {

@@ -277,7 +277,7 @@ namespace Taxonomy_Classificaion
             string path = @"C:\TAXONOMY_CLASSIFIER_PROJECT\Resources\englishPCFG.ser.gz";
             edu.stanford.nlp.parser.lexparser.LexicalizedParser lp = edu.stanford.nlp.parser.lexparser.LexicalizedParser.loadModel(path);
 
-            string pattern = "";
+            string cleaned_text = "";
 
             char[] A = Text_to_Parse.ToCharArray();
             for (int i = 0; i < A.Length; i++)
@@ -286,15 +286,15 @@ namespace Taxonomy_Classificaion
                 // "state-of-the-art" is tokenized as "state of the art".
                 if (char.IsLetterOrDigit(A[i]) || char.IsWhiteSpace(A[i]))
                 {
-                    pattern = pattern + A[i].ToString();
+                    cleaned_text = cleaned_text + A[i].ToString();
                 }
                 else
                 {
-                    pattern = pattern + " ";
+                    cleaned_text = cleaned_text + " ";
                 }
             }
 
-            string[] Tokens = pattern.Trim().Split(' ');
+            string[] Tokens = cleaned_text.Trim().Split(' ');
             System.Collections.Generic.List<string> Tokens_list = new System.Collections.Generic.List<string>();
             foreach (var item in Tokens)
             {
@@ -388,21 +388,21 @@ namespace Taxonomy_Classificaion
             string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
-            string pattern = "";
+            string cleaned_text = "";
             char[] A = SourceText.ToCharArray();
             for (int i = 0; i < A.Length; i++)
             {
                 if (char.IsLetterOrDigit(A[i]) || char.IsWhiteSpace(A[i]))
                 {
-                    pattern = pattern + A[i].ToString();
+                    cleaned_text = cleaned_text + A[i].ToString();
                 }
                 else
                 {
-                    pattern = pattern + " ";
+                    cleaned_text = cleaned_text + " ";
                 }
             }
 
-            string[] Tokens = pattern.Trim().Split(' ');
+            string[] Tokens = cleaned_text.Trim().Split(' ');
             System.Collections.Generic.List<string> Tokens_list = new System.Collections.Generic.List<string>();
             foreach (var item in Tokens)
             {
@@ -446,21 +446,21 @@ namespace Taxonomy_Classificaion
             string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
-            string pattern = "";
+            string cleaned_text = "";
             char[] A = SourceText.ToCharArray();
             for (int i = 0; i < A.Length; i++)
             {
                 if (char.IsLetterOrDigit(A[i]) || char.IsWhiteSpace(A[i]))
                 {
-                    pattern = pattern + A[i].ToString();
+                    cleaned_text = cleaned_text + A[i].ToString();
                 }
                 else
                 {
-                    pattern = pattern + " ";
+                    cleaned_text = cleaned_text + " ";
                 }
             }
 
-            string[] Tokens = pattern.Trim().Split(' ');
+            string[] Tokens = cleaned_text.Trim().Split(' ');
             System.Collections.Generic.List<string> Tokens_list = new System.Collections.Generic.List<string>();
             foreach (var item in Tokens)
             {
@@ -506,21 +506,21 @@ namespace Taxonomy_Classificaion
             string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
-            string pattern = "";
+            string cleaned_text = "";
             char[] A = SourceText.ToCharArray();
             for (int i = 0; i < A.Length; i++)
             {
                 if (char.IsLetterOrDigit(A[i]) || char.IsWhiteSpace(A[i]))
                 {
-                    pattern = pattern + A[i].ToString();
+                    cleaned_text = cleaned_text + A[i].ToString();
                 }
                 else
                 {
-                    pattern = pattern + " ";
+                    cleaned_text = cleaned_text + " ";
                 }
             }
 
-            string[] Tokens = pattern.Trim().Split(' ');
+            string[] Tokens = cleaned_text.Trim().Split(' ');
             System.Collections.Generic.List<string> Tokens_list = new System.Collections.Generic.List<string>();
             foreach (var item in Tokens)
             {

@@ -107,12 +107,12 @@ namespace Taxonomy_Classificaion
 
             // This count of non-empty fields in the first test line is never used; test rows
             // are read with the training feature count.
-            string[] Given_Dataaa = Testing_Original_List.get(0).ToString().Split(',');
+            string[] First_Test_Data = Testing_Original_List.get(0).ToString().Split(',');
             int number_of_features = 0;
-            for (int m = 0; m < Given_Dataaa.Length; m++)
+            for (int m = 0; m < First_Test_Data.Length; m++)
             {
 
-                if (Given_Dataaa[m].Trim().Length > 0)
+                if (First_Test_Data[m].Trim().Length > 0)
                 {
                     number_of_features++;
 

@@ -66,10 +66,10 @@ namespace Taxonomy_Classificaion
             if (return_val.Length > 0)
             {
                 // Dotted names are searched only when at least one function was found.
-                string aaa = Identify_Other_Classes_Packages(text, return_val);
-                if (aaa.Trim().Length > 4)
+                string other_classes = Identify_Other_Classes_Packages(text, return_val);
+                if (other_classes.Trim().Length > 4)
                 {
-                    return_val = return_val + "#" + aaa;
+                    return_val = return_val + "#" + other_classes;
                 }
             }
 
@@ -204,22 +204,22 @@ namespace Taxonomy_Classificaion
                 // three characters, so "a.b" and "x.y.z" are rejected but "java.util" is kept.
                 if (a.Contains("."))
                 {
-                    bool registored = true;
+                    bool registered = true;
                     string[] tmp = a.Split('.');
-                    foreach (string ttt in tmp)
+                    foreach (string part in tmp)
                     {
-                        string aaa = ttt.Trim();
-                        if (aaa.Length < 3)
+                        string trimmed_part = part.Trim();
+                        if (trimmed_part.Length < 3)
                         {
-                            registored = false;
+                            registered = false;
                             break;
                         }
                     }
                     if (tmp.Length < 2)
                     {
-                        registored = false;
+                        registered = false;
                     }
-                    if (registored)
+                    if (registered)
                     {
                         identified_classes = identified_classes + "#" + a;
                     }

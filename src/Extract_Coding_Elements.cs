@@ -19,7 +19,7 @@ namespace Taxonomy_Classificaion
         /// </summary>
         public void Extract_Coding_Elements_from_text(string Source_text_File, string Class_Text_Coding_Element_File)
         {
-            ArrayList inptuSentences1 = new ArrayList();
+            ArrayList inputSentences1 = new ArrayList();
 
             ArrayList Class1 = new ArrayList();
 
@@ -47,7 +47,7 @@ namespace Taxonomy_Classificaion
                     {
                         continue;
                     }
-                    inptuSentences1.add(tempArray11[1].Trim());
+                    inputSentences1.add(tempArray11[1].Trim());
                     Class1.add(tempArray11[0].Trim());
                 }
 
@@ -61,13 +61,13 @@ namespace Taxonomy_Classificaion
             }
 
             //extract the coding elements from the file
-            for (int s = 0; s < inptuSentences1.size(); s++)
+            for (int s = 0; s < inputSentences1.size(); s++)
             {
                 ArrayList coding_element1 = new ArrayList();
 
                 // The returned list is never empty-checked for null. Return_Code_element always
                 // returns a new list.
-                coding_element1 = Return_Code_element(inptuSentences1.get(s).ToString());
+                coding_element1 = Return_Code_element(inputSentences1.get(s).ToString());
 
                 // Each fragment is prefixed with "#" and trimmed. Fragments "foo()" and "
                 // Bar.java" give "#foo()#Bar.java". The leading "#" is kept because Trim removes
@@ -111,7 +111,7 @@ namespace Taxonomy_Classificaion
 
                     // A tab inside a fragment would add extra columns. Sentences come from a tab
                     // split, so they cannot contain one.
-                    tw1.WriteLine(Class1.get(hh).ToString().Trim() + "\t" + inptuSentences1.get(hh).ToString().Trim() + "\t" + coding_element_input.get(hh).ToString().Trim());
+                    tw1.WriteLine(Class1.get(hh).ToString().Trim() + "\t" + inputSentences1.get(hh).ToString().Trim() + "\t" + coding_element_input.get(hh).ToString().Trim());
 
                 }
 

@@ -83,7 +83,7 @@ namespace Taxonomy_Classificaion
             // relied on them.
             all_cleaned_text_without_code = all_cleaned_text_without_code.Replace("</p>", "");
             // ParseText output is read as one sentence per line.
-            string[] sentece_array = nlp.ParseText(all_cleaned_text_without_code).Split('\n');
+            string[] sentence_array = nlp.ParseText(all_cleaned_text_without_code).Split('\n');
 
             // Only these relation names are kept; the value is unused and the dictionary serves as
             // a set.
@@ -102,7 +102,7 @@ namespace Taxonomy_Classificaion
             List<string> final_dependencies = new List<string>();
 
             Dictionary<string, int> verification = new Dictionary<string, int>();
-            foreach (string used_sentence in sentece_array)
+            foreach (string used_sentence in sentence_array)
             {
                 string cleaned_sentence = used_sentence.Trim();
 
@@ -121,7 +121,7 @@ namespace Taxonomy_Classificaion
                         string Dependency_tree = final_dependency_result.get(k).ToString();
 
                         // Each result is read as comma-separated fields: relation first, then the
-                        // two words with their part-of-speech.
+                        // two words and their positions.
                         string[] Dependency_details = Dependency_tree.Split(',');
 
                         //sometimes if the sentences have negations, the verb_object pair will have 6 entities.
@@ -135,15 +135,15 @@ namespace Taxonomy_Classificaion
                             if (Dependency_details[0].Length > 0 && Dependency_details[1].Length > 0 && Dependency_details[2].Length > 0 && Dependency_details[3].Length > 0 && Dependency_details[4].Length > 0)
                             {
                                 string relation = Dependency_details[0];
-                                string word1_with_POS = Dependency_details[1];
-                                string word2_with_POS = Dependency_details[2];
+                                string word1 = Dependency_details[1];
+                                string word2 = Dependency_details[2];
 
 
                                 if (dependency_inclusion_list.ContainsKey(relation))
                                 {
                                     // The pair keeps parser order, so "a#b" and "b#a" are stored
                                     // as different pairs.
-                                    string final_word_pair = word1_with_POS + "#" + word2_with_POS;
+                                    string final_word_pair = word1 + "#" + word2;
 
                                     // Only the first occurrence of a pair is written, in the order
                                     // it was first met.

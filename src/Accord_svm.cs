@@ -57,11 +57,9 @@ namespace Taxonomy_Classificaion
                 Total_Features = Given_Data.Length - 1;
 
                 X[i] = new double[Total_Features];
-                string TEST = "";
                 for (int j = 0; j < Total_Features; j++)
                 {
                     X[i][j] = double.Parse(Given_Data[j].Trim());
-                    TEST += "," + Given_Data[j].Trim();
                 }
 
                 // Labels must parse as integers; a decimal label throws here and reaches the

@@ -186,10 +186,9 @@ namespace Taxonomy_Classificaion
                 while ((line = sr99.ReadLine()) != null)
                 {
                     string Line1 = line.Trim();
-                    string original_x2 = Line1.Trim();
-                    if (!Return_Dictionary.ContainsKey(original_x2))
+                    if (!Return_Dictionary.ContainsKey(Line1))
                     {
-                        Return_Dictionary.Add(original_x2, 1);
+                        Return_Dictionary.Add(Line1, 1);
                     }
 
 

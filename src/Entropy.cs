@@ -13,7 +13,6 @@ namespace Taxonomy_Classificaion
         /// </summary>
         public double calculateShannonEntropy(double [,] MAT,int MAT_SIZE)
         {
-            Dictionary<string,double> SEMANTIC_SCORE=new Dictionary<string,double>();
             List<double> row_totals = new List<double>();
             double total = 0;
             for (int i = 0; i < MAT_SIZE; i++)

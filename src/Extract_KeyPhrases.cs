@@ -27,9 +27,6 @@ namespace Taxonomy_Classificaion
         public string Extract_All_Keyphrases(String Given_Text, string Stopword_File, string Stopword_File2, string VERB_File, string Glossary_Term_File, string Version_Control_stmt_File, string Directives_File, int word_window_size, int corpus_size, string LUCENE_Final_Indexing_Folder)
         {
             string text = "";
-            string Enteringtext = "";
-            string Leavingtext = "";
-            Enteringtext = Given_Text;
            
             /*
              * Localized Classes
@@ -52,7 +49,7 @@ namespace Taxonomy_Classificaion
             Dic_Stop2 = Basic_Fn.Read_File(Stopword_File2);
 
             // ParseText output is taken to hold one sentence per line.
-            string[] Split_into_Sentences = NLP_Fn.ParseText(Enteringtext).Split('\n');
+            string[] Split_into_Sentences = NLP_Fn.ParseText(Given_Text).Split('\n');
 
             /**
              * A. Dependency Features
@@ -544,14 +541,13 @@ namespace Taxonomy_Classificaion
             List<string> Sent_Clusters = new List<string>();
 
             Sentence_Clustering obj_SC = new Sentence_Clustering();
-            string L_Task = Enteringtext;
             // Clustering runs on the full input text, including sentences dropped above. .2 is
             // passed as the clustering threshold. With empty input Sent_Clusters stays empty and
             // the coverage topics are "".
-            if (L_Task.Length > 0)
+            if (Given_Text.Length > 0)
             {
                 // perform clustering and return all sentence clusters
-                Sent_Clusters = obj_SC.Apply_GAAC(L_Task, .2, Stopword_File2, corpus_size, LUCENE_Final_Indexing_Folder);
+                Sent_Clusters = obj_SC.Apply_GAAC(Given_Text, .2, Stopword_File2, corpus_size, LUCENE_Final_Indexing_Folder);
             }
            
             #region OUTPUT WRITING
@@ -579,15 +575,15 @@ namespace Taxonomy_Classificaion
              */
             Dictionary<string, double> SortedPairMutualScore = new Dictionary<string, double>();
             // Pair scores come from the whole input text and are shared by all six entropy calls.
-            SortedPairMutualScore = Return_All_Pair_NMPI_Score(L_Task, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
+            SortedPairMutualScore = Return_All_Pair_NMPI_Score(Given_Text, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
 
             Entropy obj_Entropy = new Entropy();
-            double TaskEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, CumulativeString, SortedPairMutualScore);
-            double ConceptEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, ConceptCumulativeString, SortedPairMutualScore);
-            double CodingEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, CodingElementCumulativeString, SortedPairMutualScore);
-            double GlossaryEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, GlossaryCumulativeString, SortedPairMutualScore);
-            double VersionControlEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, VersionControlCumulativeString, SortedPairMutualScore);
-            double DirectiveEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Enteringtext, DirectiveCumulativeString, SortedPairMutualScore);
+            double TaskEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, CumulativeString, SortedPairMutualScore);
+            double ConceptEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, ConceptCumulativeString, SortedPairMutualScore);
+            double CodingEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, CodingElementCumulativeString, SortedPairMutualScore);
+            double GlossaryEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, GlossaryCumulativeString, SortedPairMutualScore);
+            double VersionControlEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, VersionControlCumulativeString, SortedPairMutualScore);
+            double DirectiveEntropy = obj_Entropy.Calculate_Entropy_Due_to_Keyphrases(Given_Text, DirectiveCumulativeString, SortedPairMutualScore);
 
 
             /**
@@ -1050,7 +1046,6 @@ namespace Taxonomy_Classificaion
             NLP_Operations obj_NLP = new NLP_Operations();
             String PH_WithGrammarCheckTest = "";
 
-            Dictionary<string, int> Task_Freq_TEMP = new Dictionary<string, int>();
             LUCENE_Indexing_Searching obj_LU = new LUCENE_Indexing_Searching();
  
             /**
@@ -1097,14 +1092,12 @@ namespace Taxonomy_Classificaion
                     }
                 }
             }
-            string TempTS = "";
             if (Start >= 0)
             {
                 for (int i = Start; i < parsed_all.size(); i++)
                 {
                     {
                         Verb_Starters.add(parsed_all.get(i));
-                        TempTS = TempTS + " " + parsed_all.get(i);
                     }
                 }
             }

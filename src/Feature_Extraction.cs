@@ -81,9 +81,6 @@ namespace Taxonomy_Classificaion
         /// </summary>
         public string Extract_All_Keyphrases(string Given_Text, string Stopword_File, string Stopword_File2, string VERB_File, string Glossary_Term_File, string Version_Control_stmt_File, string Directives_File, int word_window_size, int corpus_size, string LUCENE_Final_Indexing_Folder)
         {
-            string myFinalString = "";
-
-            myFinalString = Given_Text;
             Basic_Functions objfunction = new Basic_Functions();
             NLP_Operations objNLP = new NLP_Operations();
             Extract_Coding_Elements objCEE = new Extract_Coding_Elements();
@@ -103,7 +100,7 @@ namespace Taxonomy_Classificaion
 
             // The parser output is split on newlines, one sentence per line. Fragments of 10
             // characters or fewer after trimming are dropped.
-            string[] AllSentences = objNLP.ParseText(myFinalString).Split('\n');
+            string[] AllSentences = objNLP.ParseText(Given_Text).Split('\n');
             List<string> Sentences = new List<string>();
             foreach (string Sent in AllSentences)
             {
@@ -428,7 +425,6 @@ namespace Taxonomy_Classificaion
 
 
             //***************now extracting all dependencies
-            List<string> tempList = new List<string>();
             Dictionary<string, int> tempdic = new Dictionary<string, int>();
             // Only head/dependent pairs from these relation names feed the dependency features.
             // Any other relation produced by the parser is ignored.
@@ -455,7 +451,6 @@ namespace Taxonomy_Classificaion
 
             List<string> Overall_deps = new List<string>();
             Dictionary<string, int> Overall_deps_dic = new Dictionary<string, int>();
-            Dictionary<string, int> Overall_deps_dic2 = new Dictionary<string, int>();
 
             for (int count = 0; count < Dependency_List.Count; count++)
             {
@@ -463,7 +458,6 @@ namespace Taxonomy_Classificaion
                 if (!tempdic.ContainsKey(dp))
                 {
                     tempdic.Add(dp, 1);
-                    tempList.Add(dp);
 
                     string[] units = dp.Split(',');
                     // A dependency string is used only when it splits into exactly five
@@ -555,13 +549,12 @@ namespace Taxonomy_Classificaion
             
             List<string> Major_Sent_Topics = new List<string>();            
             Sentence_Clustering objclustering = new Sentence_Clustering();
-            string Temp_Entire_Sent = myFinalString;
 
-            if (Temp_Entire_Sent.Length > 0)
+            if (Given_Text.Length > 0)
             {
                 // 0.2 is passed to Apply_GAAC as a fixed value. If the text is empty, no
                 // clustering runs and all coverage scores stay 0.
-                Major_Sent_Topics = objclustering.Apply_GAAC(Temp_Entire_Sent, 0.2, Stopword_File2, corpus_size, LUCENE_Final_Indexing_Folder);
+                Major_Sent_Topics = objclustering.Apply_GAAC(Given_Text, 0.2, Stopword_File2, corpus_size, LUCENE_Final_Indexing_Folder);
             }
             //*****************************
 
@@ -586,7 +579,7 @@ namespace Taxonomy_Classificaion
             Dictionary<string, double> npmi_score_dic = new Dictionary<string, double>();
             // Scores every ordered pair of lemmas in the whole text, so cost grows with the square
             // of the word count.
-            npmi_score_dic = Return_All_Pair_NMPI_Score(myFinalString, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
+            npmi_score_dic = Return_All_Pair_NMPI_Score(Given_Text, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
 
             Entropy objentropyofKeyphrases = new Entropy();
             
@@ -1060,7 +1053,6 @@ namespace Taxonomy_Classificaion
 
             string FinalSentence = "";
 
-            Dictionary<string, int> PH_Jaggered = new Dictionary<string, int>();
             LUCENE_Indexing_Searching objlucene = new LUCENE_Indexing_Searching();
             java.util.ArrayList All_Units = new java.util.ArrayList();
             All_Units = objnlpoperations.Sentence_Lemmantizer(Cleaned_Task);
@@ -1103,13 +1095,11 @@ namespace Taxonomy_Classificaion
                 }
             }
 
-            string single_message = "";
             if (start >= 0)
             {
                 for (int count = start; count < Temp_all_units.size(); count++)
                 {
                     All_Units_With_Minimum_POS.add(Temp_all_units.get(count));
-                    single_message = single_message + " " + Temp_all_units.get(count);
                 }
 
             }
@@ -1237,8 +1227,8 @@ namespace Taxonomy_Classificaion
 
                 for (int count = 0; count < (All_Units_With_Minimum_POS.size() - 1); count++)
                 {
-                    string Other_Term = ((object)All_Units_With_Minimum_POS.get(count)).ToString().Trim();
-                    string New_Term = ((object)All_Units_With_Minimum_POS.get(count + 1)).ToString().Trim();
+                    string Other_Term = All_Units_With_Minimum_POS.get(count).ToString().Trim();
+                    string New_Term = All_Units_With_Minimum_POS.get(count + 1).ToString().Trim();
                     double val = objlucene.Calculate_NPMI(Other_Term, New_Term, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
                     if (val >-0.5)
                     {
@@ -1388,7 +1378,7 @@ namespace Taxonomy_Classificaion
             string Temp_lemma_str = "";
             for (int count = 0; count < all_words.size(); count++)
             {
-                string curr_word = ((object)all_words.get(count)).ToString().Trim().ToLower();
+                string curr_word = all_words.get(count).ToString().Trim().ToLower();
                 if (!Stopwords_dic.ContainsKey(curr_word))
                 {
                     Temp_lemma_str = Temp_lemma_str + " " + curr_word;

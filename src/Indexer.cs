@@ -67,20 +67,17 @@ namespace Taxonomy_Classificaion
             {
                 DirectoryInfo dir = new DirectoryInfo(SourceDir);  
                 FileInfo[] files = dir.GetFiles("*.txt");  
-                String filenames = "";
                 foreach (FileInfo file in files)
 
                 {
-                       filenames += ", " + file.Name;
                        string strFileName = file.Name;    
                        // An unreadable file yields an empty string and is still indexed with its name.
                        string text = Read_File_to_String(SourceDir + "/" +strFileName);
                        Document doc = new Document();
 
-                       string tempStr = text;
                        // Text is stored as well as analyzed so hits can return the full document
                        // content.
-                       doc.Add(new TextField("text", tempStr, Field.Store.YES));
+                       doc.Add(new TextField("text", text, Field.Store.YES));
                        doc.Add(new TextField("FileName", strFileName, Field.Store.YES));
                        writer.AddDocument(doc);
                 }

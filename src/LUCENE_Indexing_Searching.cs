@@ -27,10 +27,6 @@ namespace Taxonomy_Classificaion
     /// </summary>
     class LUCENE_Indexing_Searching
     {
-        Directory luceneIndexDirectory;
-        object ConfigurationManager;
-        public object hitDoc { get; private set; }
-
         public void SearchSomething(String IndexDirectory, String Search_string)
         {
 
@@ -185,8 +181,6 @@ namespace Taxonomy_Classificaion
                         IndexSearcher searcher = new IndexSearcher(reader);
                         TopDocs topDocs = searcher.Search(query, 10);
 
-                        Term term = new Term("content", queryExpression);
-
                         foreach (ScoreDoc match in topDocs.ScoreDocs)
                         {
                             Document doc = searcher.Doc(match.Doc);
@@ -229,8 +223,6 @@ namespace Taxonomy_Classificaion
 
                         IndexSearcher searcher = new IndexSearcher(reader);
                         TopDocs topDocs = searcher.Search(query, 10);
-
-                        Term term = new Term("content", queryExpression);
 
                         foreach (ScoreDoc match in topDocs.ScoreDocs)
                         {

@@ -27,8 +27,7 @@ namespace Taxonomy_Classificaion
         public string ParseText(string GivenText)
         {
             string ParsedOutput = "";
-            string str1 = GivenText;
-            byte[] byteArray1 = System.Text.Encoding.UTF8.GetBytes(str1);
+            byte[] byteArray1 = System.Text.Encoding.UTF8.GetBytes(GivenText);
             Stream stream1 = new MemoryStream(byteArray1);
             ParsedOutput = SplitSentences(stream1);
             return ParsedOutput;
@@ -118,15 +117,12 @@ namespace Taxonomy_Classificaion
         /// </summary>
         public java.util.ArrayList Extract_All_POS_Tags(string Text)
         {
-            String Final_List = "";
             java.util.ArrayList arrayL = new java.util.ArrayList();
             //segment
             string path = "C:\\TAXONOMY_CLASSIFIER_PROJECT\\Resources\\english-left3words-distsim.tagger";
             MaxentTagger tagger = new MaxentTagger(path);
 
-            string sample = Text;
-
-            Object[] sentences = edu.stanford.nlp.tagger.maxent.MaxentTagger.tokenizeText(new java.io.StringReader(sample)).toArray();
+            Object[] sentences = edu.stanford.nlp.tagger.maxent.MaxentTagger.tokenizeText(new java.io.StringReader(Text)).toArray();
 
             foreach (java.util.ArrayList sentences1 in sentences)
             {
@@ -273,7 +269,6 @@ namespace Taxonomy_Classificaion
             java.util.ArrayList Dependency = new java.util.ArrayList();
             LemmaSharp.LemmatizerPrebuiltCompact lmtize = new LemmatizerPrebuiltCompact(LanguagePrebuilt.English);
 
-            string Str = "";
             string path = @"C:\TAXONOMY_CLASSIFIER_PROJECT\Resources\englishPCFG.ser.gz";
             edu.stanford.nlp.parser.lexparser.LexicalizedParser lp = edu.stanford.nlp.parser.lexparser.LexicalizedParser.loadModel(path);
 
@@ -306,8 +301,7 @@ namespace Taxonomy_Classificaion
             }
 
             string[] sent = Tokens_list.ToArray();
-            string[] sent2 = sent;
-            java.util.List rawWords = edu.stanford.nlp.ling.Sentence.toCoreLabelList(sent2);
+            java.util.List rawWords = edu.stanford.nlp.ling.Sentence.toCoreLabelList(sent);
             edu.stanford.nlp.trees.Tree parse = lp.apply(rawWords);
             edu.stanford.nlp.trees.PennTreebankLanguagePack tlp = new edu.stanford.nlp.trees.PennTreebankLanguagePack();
             edu.stanford.nlp.trees.GrammaticalStructureFactory gsf = tlp.grammaticalStructureFactory();
@@ -356,8 +350,6 @@ namespace Taxonomy_Classificaion
 
 
                 }
-
-                Str = Str + "#" + item;
             }
             return Dependency;
         }
@@ -384,8 +376,6 @@ namespace Taxonomy_Classificaion
         {
 
             java.util.ArrayList Sentence_List = new java.util.ArrayList();
-
-            string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
             string cleaned_text = "";
@@ -442,8 +432,6 @@ namespace Taxonomy_Classificaion
         {
 
             java.util.ArrayList Sentence_List = new java.util.ArrayList();
-
-            string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
             string cleaned_text = "";
@@ -502,8 +490,6 @@ namespace Taxonomy_Classificaion
         public string Sentence_Lemmantizer_str_output(string SourceText)
         {
             string Matched_List = "";
-
-            string SourceText1 = SourceText;
 
             //Additional cleaning to ensure words with hyphens can be lemmantized.
             string cleaned_text = "";

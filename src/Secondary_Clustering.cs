@@ -16,8 +16,6 @@ namespace Taxonomy_Classificaion
         /// </summary>
         public List<string> Apply_Secondary_GAAC( List<string> primary_clusters, List<string> Word_dependency_list, double similarity_threshold)
         {
-            Basic_Functions bf = new Basic_Functions();
-
             //this is used to store each cluster
 
             List<Cluster_Elements> cluster_list = new List<Cluster_Elements>();

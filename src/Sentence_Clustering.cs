@@ -253,7 +253,7 @@ namespace Taxonomy_Classificaion
 
             // An empty list1 gives a division by zero, which as a double yields NaN or infinity
             // and does not throw.
-            final_sim_value = sum / Convert.ToDouble(list1.Count);
+            final_sim_value = sum / list1.Count;
 
             return final_sim_value;
         }

@@ -27,11 +27,11 @@ namespace Taxonomy_Classificaion
             string[] A = result.Split('\t');
             string functions = A[0].Trim();
             string remaining_text = A[1].Trim(); //text without functions
-            string remaining2 = A[2].Trim(); //an additional tag
+            string additional_tag = A[2].Trim(); //an additional tag
 
             // A non-empty third field ("ZZZ") marks that a name was found, so the loop runs until
             // a pass finds none or little text remains.
-            while (remaining2.Length > 0)
+            while (additional_tag.Length > 0)
             {
                 // Names are stored with "()" appended, so the length check over 3 requires at
                 // least two name characters.
@@ -46,7 +46,7 @@ namespace Taxonomy_Classificaion
 
                     functions = AA[0];
                     remaining_text = AA[1].Trim();
-                    remaining2 = AA[2].Trim();
+                    additional_tag = AA[2].Trim();
 
                 }
                 else

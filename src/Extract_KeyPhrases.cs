@@ -67,7 +67,7 @@ namespace Taxonomy_Classificaion
 
             // Row i holds the dependency strings of sentence i, with one slot per parser entry,
             // filled by k below.
-            string[][] Depedency_arrList_array_Given_Sentences = new string[Sentences_List.Count][];
+            string[][] Dependency_arrList_array_Given_Sentences = new string[Sentences_List.Count][];
            
             List<string> Joint_Dependency_List = new List<string>();
             List<string> Joint_POS_List = new List<string>();
@@ -112,18 +112,18 @@ namespace Taxonomy_Classificaion
                 ArrayList Sentence_Dependency_List = NLP_Fn.Dependency_Parser(Sentence);
 
                 // get an array of dependencies only for topic modeling
-                Depedency_arrList_array_Given_Sentences[i] = new string[Sentence_Dependency_List.size()];
-                List<string> HelpinArray = new List<string>();
+                Dependency_arrList_array_Given_Sentences[i] = new string[Sentence_Dependency_List.size()];
+                List<string> CurrDependency = new List<string>();
 
                 int k = 0;
                 foreach (string item in Sentence_Dependency_List)
                 {
-                    Depedency_arrList_array_Given_Sentences[i][k] = item;
+                    Dependency_arrList_array_Given_Sentences[i][k] = item;
                     k++;
 
                     // extend the dependency list here
                     Joint_Dependency_List.Add(item);
-                    HelpinArray.Add(item);
+                    CurrDependency.Add(item);
                 }
 
                 // get an array of POS words only for topic modeling
@@ -155,9 +155,9 @@ namespace Taxonomy_Classificaion
 
                Dictionary<string, int> FinalTask_Frequency = new Dictionary<string, int>();
                Dictionary<string, int> FinalConcept_Frequency = new Dictionary<string, int>();
-               Dictionary<string, int> FinaGlossary_Frequency = new Dictionary<string, int>();
-               Dictionary<string, int> FinaVersionControl_Frequency = new Dictionary<string, int>();
-               Dictionary<string, int> FinaDirective_Frequency = new Dictionary<string, int>();
+               Dictionary<string, int> FinalGlossary_Frequency = new Dictionary<string, int>();
+               Dictionary<string, int> FinalVersionControl_Frequency = new Dictionary<string, int>();
+               Dictionary<string, int> FinalDirective_Frequency = new Dictionary<string, int>();
 
                foreach (string items_array in arr)
                {
@@ -169,7 +169,7 @@ namespace Taxonomy_Classificaion
                    if (len_ph >= 2)
                    {
                        string OutPut = "";
-                       OutPut = Final_Task_Extractor(phrase, HelpinArray, VERB_Freq, Verb_Freq, Nouns_Freq, Adj_Freq, Dic_Stop2, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
+                       OutPut = Final_Task_Extractor(phrase, CurrDependency, VERB_Freq, Verb_Freq, Nouns_Freq, Adj_Freq, Dic_Stop2, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
                        if (OutPut.Length > 0)
                        {
                            if (!Task_Freq_TEMP.ContainsKey(OutPut))
@@ -238,7 +238,7 @@ namespace Taxonomy_Classificaion
                            int len_con = Return_PH_len_without_SW(item_ns, Dic_Stop);
                            if (len_con > 1)
                            {
-                               ExclusivePart = Extracting_Final_Concepts(item_ns.Trim(), HelpinArray, Verb_Freq, VERB_Freq, Nouns_Freq, Adj_Freq, Dic_Stop2, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
+                               ExclusivePart = Extracting_Final_Concepts(item_ns.Trim(), CurrDependency, Verb_Freq, VERB_Freq, Nouns_Freq, Adj_Freq, Dic_Stop2, word_window_size, corpus_size, LUCENE_Final_Indexing_Folder);
                                if (ExclusivePart.Length > 0)
                                {
                                    if (!Concept_Freq_TEMP.ContainsKey(ExclusivePart))
@@ -273,9 +273,9 @@ namespace Taxonomy_Classificaion
                            for (int a = 0; a < CheckList.Count; a++)
                            {
                                string item = CheckList[a];
-                               if (!FinaGlossary_Frequency.ContainsKey(item))
+                               if (!FinalGlossary_Frequency.ContainsKey(item))
                                {
-                                   FinaGlossary_Frequency.Add(item, 1);
+                                   FinalGlossary_Frequency.Add(item, 1);
                                    GlossaryCumulativePhrase = GlossaryCumulativePhrase + "\t" + item;
                                    GlossaryCumulativeString = GlossaryCumulativeString + "#" + item;
                                }
@@ -291,9 +291,9 @@ namespace Taxonomy_Classificaion
                            for (int a = 0; a < Check_version_stmt.Count; a++)
                            {
                                string item = Check_version_stmt[a];
-                               if (!FinaVersionControl_Frequency.ContainsKey(item))
+                               if (!FinalVersionControl_Frequency.ContainsKey(item))
                                {
-                                   FinaVersionControl_Frequency.Add(item, 1);
+                                   FinalVersionControl_Frequency.Add(item, 1);
                                    VersionControlCumulativePhrase = VersionControlCumulativePhrase + "\t" + item;
                                    VersionControlCumulativeString = VersionControlCumulativeString + "#" + item;
                                }
@@ -308,9 +308,9 @@ namespace Taxonomy_Classificaion
                            for (int a = 0; a < Check_directive.Count; a++)
                            {
                                string item = Check_directive[a];
-                               if (!FinaDirective_Frequency.ContainsKey(item))
+                               if (!FinalDirective_Frequency.ContainsKey(item))
                                {
-                                   FinaDirective_Frequency.Add(item, 1);
+                                   FinalDirective_Frequency.Add(item, 1);
                                    DirectiveCumulativePhrase = DirectiveCumulativePhrase + "\t" + item;
                                    DirectiveCumulativeString = DirectiveCumulativeString + "#" + item;
                                }

@@ -33,10 +33,10 @@ namespace Taxonomy_Classificaion
             given_text_to_process = given_text_to_process.ToLower();
             List<String> list_to_return_glossary_terms = new List<string>();
 
-            Basic_Functions Utilites = new Basic_Functions();
+            Basic_Functions Utilities = new Basic_Functions();
             List<String> glossary_terms = new List<string>();
 
-            glossary_terms = Utilites.Read_File_to_List(glossary_term_file);
+            glossary_terms = Utilities.Read_File_to_List(glossary_term_file);
 
             for (int i = 0; i < glossary_terms.Count; i++)
             {

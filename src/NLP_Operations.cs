@@ -36,8 +36,8 @@ namespace Taxonomy_Classificaion
         public string ParseFile(string fileName)
         {
             string ParsedOutput = "";
-            Basic_Functions Baspw = new Basic_Functions();
-            string str1 = Baspw.Read_File_to_String(fileName);
+            Basic_Functions Basic_Fn = new Basic_Functions();
+            string str1 = Basic_Fn.Read_File_to_String(fileName);
             byte[] byteArray1 = System.Text.Encoding.UTF8.GetBytes(str1);
             Stream stream1 = new MemoryStream(byteArray1);
             ParsedOutput = SplitSentences(stream1);
